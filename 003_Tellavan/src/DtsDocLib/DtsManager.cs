@@ -500,8 +500,11 @@ namespace Tellavan.DtsDocLib
 			}
 			catch (System.Runtime.InteropServices.COMException e)
 			{
-				// A COM failure is reported as progress text and turned into a null package.
+				// A refused login goes on to the caller, which marks it in the call tree. Any other
+				// COM failure is reported as progress text and turned into a null package.
 				// DocumentPackageInfo then treats null as a password-protected package.
+				if (e.ErrorCode == unchecked((int)0x80040E4D))
+					throw;
 				DtsManager.Report (e.Message);
 				return null;
 			}
@@ -993,13 +996,12 @@ namespace Tellavan.DtsDocLib
 			transferDatabasesRow.SourcePassword = sourcePassword;
 			transferDatabasesRow.SourceNTAuth = sourceNTAuth;
 
-			// The destination variables start out as the source values. If the call below changes
-			// nothing, the destination shows the same data as the source.
+			// Index 0 is the source connection and index 1 the destination.
 			string destServerName= sourceServerName, destUserName= sourceUserName, destPassword= sourcePassword;
 			int destNTAuth= sourceNTAuth;
 			try 
 			{
-				task.GetConnectionInfo (0, ref destServerName, ref destUserName, ref destPassword, ref destNTAuth);
+				task.GetConnectionInfo (1, ref destServerName, ref destUserName, ref destPassword, ref destNTAuth);
 			}
 			catch (OutOfMemoryException) 
 			{
@@ -1044,7 +1046,7 @@ namespace Tellavan.DtsDocLib
 			int destNTAuth= sourceNTAuth;
 			try 
 			{
-				task.GetConnectionInfo (0, ref destServerName, ref destUserName, ref destPassword, ref destNTAuth);
+				task.GetConnectionInfo (1, ref destServerName, ref destUserName, ref destPassword, ref destNTAuth);
 			}
 			catch (OutOfMemoryException) 
 			{
@@ -1092,7 +1094,7 @@ namespace Tellavan.DtsDocLib
 			int destNTAuth= sourceNTAuth;
 			try 
 			{
-				task.GetConnectionInfo (0, ref destServerName, ref destUserName, ref destPassword, ref destNTAuth);
+				task.GetConnectionInfo (1, ref destServerName, ref destUserName, ref destPassword, ref destNTAuth);
 			}
 			catch (OutOfMemoryException) 
 			{
@@ -1137,7 +1139,7 @@ namespace Tellavan.DtsDocLib
 			int destNTAuth= sourceNTAuth;
 			try 
 			{
-				task.GetConnectionInfo (0, ref destServerName, ref destUserName, ref destPassword, ref destNTAuth);
+				task.GetConnectionInfo (1, ref destServerName, ref destUserName, ref destPassword, ref destNTAuth);
 			}
 			catch (OutOfMemoryException) 
 			{
@@ -1182,7 +1184,7 @@ namespace Tellavan.DtsDocLib
 			int destNTAuth= sourceNTAuth;
 			try 
 			{
-				task.GetConnectionInfo (0, ref destServerName, ref destUserName, ref destPassword, ref destNTAuth);
+				task.GetConnectionInfo (1, ref destServerName, ref destUserName, ref destPassword, ref destNTAuth);
 			}
 			catch (OutOfMemoryException) 
 			{
