@@ -1259,5 +1259,141 @@ namespace Tellavan.DtsDocLib {
 
 		 	private DataRowAction eventAction;
 		}
+
+		/// <summary>
+		/// The parts of DynamicPropertiesTaskDataTable that the piece above leaves out: its columns,
+		/// constructors, accessors, events and column binding.
+		/// </summary>
+		public partial class DynamicPropertiesTaskDataTable
+		{
+			private DataColumn columnPackageName;
+			private DataColumn columnTaskName;
+			private DataColumn columnSourceType;
+			private DataColumn columnSourceConstantValue;
+			private DataColumn columnSourceDataFileName;
+			private DataColumn columnSouceEnvironmentVariable;
+			private DataColumn columnSourceGlobalVariable;
+			private DataColumn columnSourceIniFileName;
+			private DataColumn columnSourceIniFileKey;
+			private DataColumn columnSourceQuerySQL;
+			private DataColumn columnDestinationPropertyId;
+			private DataColumn columnSourceConnectionName;
+
+			private DynamicPropertiesTaskRowChangeEventHandler bp;
+			private DynamicPropertiesTaskRowChangeEventHandler bq;
+			private DynamicPropertiesTaskRowChangeEventHandler br;
+			private DynamicPropertiesTaskRowChangeEventHandler bs;
+
+			internal DynamicPropertiesTaskDataTable() : base("DynamicPropertiesTask")
+			{
+				this.InitClass();
+			}
+
+			internal DynamicPropertiesTaskDataTable(DataTable table) : base(table.TableName)
+			{
+				DTS_DataSet.CopyTableSettings(this, table);
+			}
+
+			[BrowsableAttribute(false)]
+			public int Count { get { return this.Rows.Count; } }
+
+			internal DataColumn PackageNameColumn { get { return this.columnPackageName; } }
+			internal DataColumn TaskNameColumn { get { return this.columnTaskName; } }
+			internal DataColumn SourceTypeColumn { get { return this.columnSourceType; } }
+			internal DataColumn SourceConstantValueColumn { get { return this.columnSourceConstantValue; } }
+			internal DataColumn SourceDataFileNameColumn { get { return this.columnSourceDataFileName; } }
+			internal DataColumn SouceEnvironmentVariableColumn { get { return this.columnSouceEnvironmentVariable; } }
+			internal DataColumn SourceGlobalVariableColumn { get { return this.columnSourceGlobalVariable; } }
+			internal DataColumn SourceIniFileNameColumn { get { return this.columnSourceIniFileName; } }
+			internal DataColumn SourceIniFileKeyColumn { get { return this.columnSourceIniFileKey; } }
+			internal DataColumn SourceQuerySQLColumn { get { return this.columnSourceQuerySQL; } }
+			internal DataColumn DestinationPropertyIdColumn { get { return this.columnDestinationPropertyId; } }
+			internal DataColumn SourceConnectionNameColumn { get { return this.columnSourceConnectionName; } }
+
+			public DynamicPropertiesTaskRow this[int index] { get { return ((DynamicPropertiesTaskRow)(this.Rows[index])); } }
+
+			public event DynamicPropertiesTaskRowChangeEventHandler DynamicPropertiesTaskRowChanged
+			{
+				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+				add { this.bp += value; }
+				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+				remove { this.bp -= value; }
+			}
+
+			public event DynamicPropertiesTaskRowChangeEventHandler DynamicPropertiesTaskRowChanging
+			{
+				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+				add { this.bq += value; }
+				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+				remove { this.bq -= value; }
+			}
+
+			public event DynamicPropertiesTaskRowChangeEventHandler DynamicPropertiesTaskRowDeleted
+			{
+				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+				add { this.br += value; }
+				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+				remove { this.br -= value; }
+			}
+
+			public event DynamicPropertiesTaskRowChangeEventHandler DynamicPropertiesTaskRowDeleting
+			{
+				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+				add { this.bs += value; }
+				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+				remove { this.bs -= value; }
+			}
+
+			public void AddDynamicPropertiesTaskRow(DynamicPropertiesTaskRow row)
+			{
+				this.Rows.Add(row);
+			}
+
+			public System.Collections.IEnumerator GetEnumerator()
+			{
+				return this.Rows.GetEnumerator();
+			}
+
+			public override DataTable Clone()
+			{
+				DynamicPropertiesTaskDataTable cln = ((DynamicPropertiesTaskDataTable)(base.Clone()));
+				cln.InitVars();
+				return cln;
+			}
+
+			protected override DataTable CreateInstance()
+			{
+				return new DynamicPropertiesTaskDataTable();
+			}
+
+			internal void InitVars()
+			{
+				this.columnPackageName = base.Columns["PackageName"];
+				this.columnTaskName = base.Columns["TaskName"];
+				this.columnSourceType = base.Columns["SourceType"];
+				this.columnSourceConstantValue = base.Columns["SourceConstantValue"];
+				this.columnSourceDataFileName = base.Columns["SourceDataFileName"];
+				this.columnSouceEnvironmentVariable = base.Columns["SouceEnvironmentVariable"];
+				this.columnSourceGlobalVariable = base.Columns["SourceGlobalVariable"];
+				this.columnSourceIniFileName = base.Columns["SourceIniFileName"];
+				this.columnSourceIniFileKey = base.Columns["SourceIniFileKey"];
+				this.columnSourceQuerySQL = base.Columns["SourceQuerySQL"];
+				this.columnDestinationPropertyId = base.Columns["DestinationPropertyId"];
+				this.columnSourceConnectionName = base.Columns["SourceConnectionName"];
+			}
+		}
+
+		public partial class GlobalVariableRowChangeEvent
+		{
+			public GlobalVariableRowChangeEvent(GlobalVariableRow row, DataRowAction action)
+			{
+				this.eventRow = row;
+				this.eventAction = action;
+			}
+
+			public GlobalVariableRow Row { get { return this.eventRow; } }
+
+			public DataRowAction Action { get { return this.eventAction; } }
+		}
 	}
 }

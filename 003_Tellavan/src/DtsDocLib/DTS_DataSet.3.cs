@@ -1112,5 +1112,275 @@ namespace Tellavan.DtsDocLib
                 this.InitClass();
             }
         }
+
+        /// <summary>
+        /// The parts of PredictionTaskDataTable that the piece above leaves out: its columns,
+        /// constructors and accessors.
+        /// </summary>
+        public partial class PredictionTaskDataTable
+        {
+            private DataColumn columnPackageName;
+            private DataColumn columnTaskName;
+            private DataColumn columnDescription;
+            private DataColumn columnDatabase;
+            private DataColumn columnInputDatasource;
+            private DataColumn columnMiningModel;
+            private DataColumn columnOutputDatasource;
+            private DataColumn columnOutputTable;
+            private DataColumn columnPredictionQuery;
+            private DataColumn columnServer;
+
+            private PredictionTaskRowChangeEventHandler ee;
+            private PredictionTaskRowChangeEventHandler ef;
+            private PredictionTaskRowChangeEventHandler eg;
+            private PredictionTaskRowChangeEventHandler eh;
+
+            internal PredictionTaskDataTable() : base("PredictionTask")
+            {
+                this.InitClass();
+            }
+
+            internal PredictionTaskDataTable(DataTable table) : base(table.TableName)
+            {
+                DTS_DataSet.CopyTableSettings(this, table);
+            }
+
+            [Browsable(false)]
+            public int Count { get { return this.Rows.Count; } }
+
+            internal DataColumn PackageNameColumn { get { return this.columnPackageName; } }
+            internal DataColumn TaskNameColumn { get { return this.columnTaskName; } }
+            internal DataColumn DescriptionColumn { get { return this.columnDescription; } }
+            internal DataColumn DatabaseColumn { get { return this.columnDatabase; } }
+            internal DataColumn InputDatasourceColumn { get { return this.columnInputDatasource; } }
+            internal DataColumn MiningModelColumn { get { return this.columnMiningModel; } }
+            internal DataColumn OutputDatasourceColumn { get { return this.columnOutputDatasource; } }
+            internal DataColumn OutputTableColumn { get { return this.columnOutputTable; } }
+            internal DataColumn PredictionQueryColumn { get { return this.columnPredictionQuery; } }
+            internal DataColumn ServerColumn { get { return this.columnServer; } }
+
+            public PredictionTaskRow this[int index] { get { return (PredictionTaskRow)this.Rows[index]; } }
+        }
+
+        /// <summary>
+        /// The parts of CustomPropertiesDataTable that the piece above leaves out. Its rows hold
+        /// a custom task's properties as name and value.
+        /// </summary>
+        public partial class CustomPropertiesDataTable
+        {
+            internal CustomPropertiesDataTable(DataTable table) : base(table.TableName)
+            {
+                DTS_DataSet.CopyTableSettings(this, table);
+            }
+
+            [Browsable(false)]
+            public int Count { get { return this.Rows.Count; } }
+
+            internal DataColumn PackageNameColumn { get { return this.columnPackageName; } }
+            internal DataColumn TaskNameColumn { get { return this.columnTaskName; } }
+            internal DataColumn NameColumn { get { return this.columnName; } }
+            internal DataColumn ValueColumn { get { return this.columnValue; } }
+
+            public CustomPropertiesRow this[int index] { get { return (CustomPropertiesRow)this.Rows[index]; } }
+
+            public event CustomPropertiesRowChangeEventHandler CustomPropertiesRowChanged
+            {
+                [MethodImpl(MethodImplOptions.Synchronized)]
+                add { eq += value; }
+                [MethodImpl(MethodImplOptions.Synchronized)]
+                remove { eq -= value; }
+            }
+
+            public event CustomPropertiesRowChangeEventHandler CustomPropertiesRowChanging
+            {
+                [MethodImpl(MethodImplOptions.Synchronized)]
+                add { er += value; }
+                [MethodImpl(MethodImplOptions.Synchronized)]
+                remove { er -= value; }
+            }
+
+            public event CustomPropertiesRowChangeEventHandler CustomPropertiesRowDeleted
+            {
+                [MethodImpl(MethodImplOptions.Synchronized)]
+                add { es += value; }
+                [MethodImpl(MethodImplOptions.Synchronized)]
+                remove { es -= value; }
+            }
+
+            public event CustomPropertiesRowChangeEventHandler CustomPropertiesRowDeleting
+            {
+                [MethodImpl(MethodImplOptions.Synchronized)]
+                add { et += value; }
+                [MethodImpl(MethodImplOptions.Synchronized)]
+                remove { et -= value; }
+            }
+
+            public CustomPropertiesRow NewCustomPropertiesRow()
+            {
+                return (CustomPropertiesRow)this.NewRow();
+            }
+
+            public void AddCustomPropertiesRow(CustomPropertiesRow row)
+            {
+                this.Rows.Add(row);
+            }
+
+            public IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public override DataTable Clone()
+            {
+                CustomPropertiesDataTable cln = (CustomPropertiesDataTable)base.Clone();
+                cln.InitVars();
+                return cln;
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new CustomPropertiesDataTable();
+            }
+
+            internal void InitVars()
+            {
+                this.columnPackageName = this.Columns["PackageName"];
+                this.columnTaskName = this.Columns["TaskName"];
+                this.columnName = this.Columns["Name"];
+                this.columnValue = this.Columns["Value"];
+            }
+
+            private void InitClass()
+            {
+                this.columnPackageName = new DataColumn("PackageName", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnPackageName);
+                this.columnTaskName = new DataColumn("TaskName", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnTaskName);
+                this.columnName = new DataColumn("Name", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnName);
+                this.columnValue = new DataColumn("Value", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnValue);
+                this.columnPackageName.AllowDBNull = false;
+                this.columnTaskName.AllowDBNull = false;
+                this.columnName.AllowDBNull = false;
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new CustomPropertiesRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(CustomPropertiesRow);
+            }
+
+            protected override void OnRowChanged(DataRowChangeEventArgs e)
+            {
+                base.OnRowChanged(e);
+                if (this.eq != null)
+                {
+                    this.eq(this, new CustomPropertiesRowChangeEvent((CustomPropertiesRow)e.Row, e.Action));
+                }
+            }
+
+            protected override void OnRowChanging(DataRowChangeEventArgs e)
+            {
+                base.OnRowChanging(e);
+                if (this.er != null)
+                {
+                    this.er(this, new CustomPropertiesRowChangeEvent((CustomPropertiesRow)e.Row, e.Action));
+                }
+            }
+
+            protected override void OnRowDeleted(DataRowChangeEventArgs e)
+            {
+                base.OnRowDeleted(e);
+                if (this.es != null)
+                {
+                    this.es(this, new CustomPropertiesRowChangeEvent((CustomPropertiesRow)e.Row, e.Action));
+                }
+            }
+
+            protected override void OnRowDeleting(DataRowChangeEventArgs e)
+            {
+                base.OnRowDeleting(e);
+                if (this.et != null)
+                {
+                    this.et(this, new CustomPropertiesRowChangeEvent((CustomPropertiesRow)e.Row, e.Action));
+                }
+            }
+        }
+
+        [DebuggerStepThrough]
+        public class CustomPropertiesRow : DataRow
+        {
+            private CustomPropertiesDataTable tableCustomProperties;
+
+            internal CustomPropertiesRow(DataRowBuilder rb) : base(rb)
+            {
+                this.tableCustomProperties = (CustomPropertiesDataTable)this.Table;
+            }
+
+            public string PackageName
+            {
+                get { return (string)this[this.tableCustomProperties.PackageNameColumn]; }
+                set { this[this.tableCustomProperties.PackageNameColumn] = value; }
+            }
+
+            public string TaskName
+            {
+                get { return (string)this[this.tableCustomProperties.TaskNameColumn]; }
+                set { this[this.tableCustomProperties.TaskNameColumn] = value; }
+            }
+
+            public string Name
+            {
+                get { return (string)this[this.tableCustomProperties.NameColumn]; }
+                set { this[this.tableCustomProperties.NameColumn] = value; }
+            }
+
+            /// <summary>
+            /// Value may be DBNull; reading it then throws StrongTypingException.
+            /// </summary>
+            public string Value
+            {
+                get
+                {
+                    try
+                    {
+                        return (string)this[this.tableCustomProperties.ValueColumn];
+                    }
+                    catch (InvalidCastException ex)
+                    {
+                        throw new StrongTypingException("Cannot get value because it is DBNull.", ex);
+                    }
+                }
+                set { this[this.tableCustomProperties.ValueColumn] = value; }
+            }
+        }
+
+        [DebuggerStepThrough]
+        public class CustomPropertiesRowChangeEvent : EventArgs
+        {
+            private CustomPropertiesRow eventRow;
+            private DataRowAction eventAction;
+
+            public CustomPropertiesRowChangeEvent(CustomPropertiesRow row, DataRowAction action)
+            {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+
+            public CustomPropertiesRow Row
+            {
+                get { return this.eventRow; }
+            }
+
+            public DataRowAction Action
+            {
+                get { return this.eventAction; }
+            }
+        }
     }
 }
