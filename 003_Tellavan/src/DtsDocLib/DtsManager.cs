@@ -121,7 +121,7 @@ namespace Tellavan.DtsDocLib
 			{
 				//Document packages in array
 				string[] strArray = new string[dtsParams.PackageList.Count];
-				dtsParams.PackageList.CopyTo(strArray);
+				dtsParams.PackageList.CopyTo(strArray, 0);
 				if (dtsParams.SortedPackagesCmd)
 					Array.Sort (strArray);
 
@@ -834,7 +834,7 @@ namespace Tellavan.DtsDocLib
 						// followed by the cleaned package name and .png.
 						if (img!=null)
 						{
-							string filename= System.IO.Path.Combine (this.dtsParams.OutputDir, @"dtsdoc_images\calltree_" + HelperClass.CleanFileName (this.dtsDS.Package[this.packageIndex].PackageName) + ".png");
+							string filename= System.IO.Path.Combine (this.dtsParams.OutputDir, "dtsdoc_images", "calltree_" + HelperClass.CleanFileName (this.dtsDS.Package[this.packageIndex].PackageName) + ".png");
 							img.Save (filename, System.Drawing.Imaging.ImageFormat.Png);
 					
 							//Document where the tree is stored
