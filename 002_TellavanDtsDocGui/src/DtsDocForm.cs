@@ -978,7 +978,8 @@ namespace Tellavan.DtsDoc_Gui
 			// 
 			// DtsDocForm
 			// 
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(466, 464);
 			this.Controls.Add(this.pictureBox1);
 			this.Controls.Add(this.progress);
@@ -1770,6 +1771,8 @@ namespace Tellavan.DtsDoc_Gui
             {
 				if (cex.ErrorCode == -2147221164) //DLL not registered
 					ShowErrorMessage("Required DLL components are not registered in the system. SQL Server 2000 admin tools must be installed");
+				else
+					ShowErrorMessage(cex.Message);
 			}
 			catch(System.Threading.ThreadAbortException)
 			{
@@ -1973,22 +1976,22 @@ namespace Tellavan.DtsDoc_Gui
 
 		private void lnkPurchase_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start(STR_LINK_PURCHASE);
+			try { System.Diagnostics.Process.Start(STR_LINK_PURCHASE); } catch (Win32Exception) { }
 		}
 		
 		private void lnkHelpOutput_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start(STR_LINK_HELP_OUTPUTOPTIONS);			
+			try { System.Diagnostics.Process.Start(STR_LINK_HELP_OUTPUTOPTIONS); } catch (Win32Exception) { }			
 		}
 
 		private void lnkHelpObjects_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start(STR_LINK_HELP_PACKAGES);
+			try { System.Diagnostics.Process.Start(STR_LINK_HELP_PACKAGES); } catch (Win32Exception) { }
 		}
 
 		private void lnkHelpConnection_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start(STR_LINK_HELP_CONNECTIONOPTIONS);
+			try { System.Diagnostics.Process.Start(STR_LINK_HELP_CONNECTIONOPTIONS); } catch (Win32Exception) { }
 		}
 
 		/// <summary>
