@@ -35,43 +35,10 @@ namespace Tellavan.DtsDocLib
 			dic=d;
 		}
 
-		/// <summary>
-		/// Adds a trailing space as sentinel. Unregistered, a text of fifteen lines or more is cut
-		/// after fifteen lines and ends in the demo notice.
-		/// </summary>
-		string GetTextToHighlight(string originalText)
-		{
-			if (HelperClass.IsRegistered())
-				return originalText + " ";
-			string[] parts=originalText.Split('\n');
-			if (parts.Length<15)
-				return originalText + " ";
-			StringBuilder result=new StringBuilder();
-			for (int i=0;i<15;i++)
-				result.Append(parts[i]+"\n");
-			result.Append(Environment.NewLine+"** DEMO VERSION. PURCHASE A LICENSE TO GET THE FULL SCRIPT ** ");
-			return result.ToString();
-		}
-
-		private static void AppendEncoded(StringBuilder sb, string s)
-		{
-			foreach (char c in s)
-			{
-				switch (c)
-				{
-					case '&': sb.Append("&amp;"); break;
-					case '<': sb.Append("&lt;"); break;
-					case '>': sb.Append("&gt;"); break;
-					case '"': sb.Append("&quot;"); break;
-					default: sb.Append(c); break;
-				}
-			}
-		}
-
 		private static void AppendSpan(StringBuilder sb, string color, string s)
 		{
 			sb.Append("<font color=\""+color+"\">");
-			AppendEncoded(sb,s);
+			SyntaxHighlighterVBS.AppendEncoded(sb,s);
 			sb.Append("</font>");
 		}
 
@@ -82,7 +49,8 @@ namespace Tellavan.DtsDocLib
 
 		public string Highlight(string originalText)
 		{
-			string text=GetTextToHighlight(originalText);
+			// The sentinel and the demo cut are the same as in SyntaxHighlighterVBS.
+			string text=SyntaxHighlighterVBS.GetTextToHighlight(originalText);
 			// Stops before the sentinel, so text[i+1] always exists.
 			int n=text.Length-1;
 			StringBuilder str=new StringBuilder();
@@ -137,7 +105,7 @@ namespace Tellavan.DtsDocLib
 					}
 					continue;
 				}
-				AppendEncoded(str,text[i].ToString());
+				SyntaxHighlighterVBS.AppendEncoded(str,text[i].ToString());
 			}
 
 			if (EscapeBlankSpaces)

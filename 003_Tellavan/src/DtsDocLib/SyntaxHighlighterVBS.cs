@@ -41,7 +41,7 @@ namespace Tellavan.DtsDocLib
 		/// Adds a trailing space that acts as a sentinel: Highlight stops one character short of
 		/// the end and reads the character after each word.
 		/// </summary>
-		string GetTextToHighlight(string originalText)
+		internal static string GetTextToHighlight(string originalText)
 		{
 		if (HelperClass.IsRegistered())
 				return  originalText + " ";
@@ -64,7 +64,7 @@ namespace Tellavan.DtsDocLib
 		
 		}						  
 
-		private static void AppendEncoded(StringBuilder sb, string s)
+		internal static void AppendEncoded(StringBuilder sb, string s)
 		{
 			foreach (char c in s)
 			{
