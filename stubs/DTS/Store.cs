@@ -160,8 +160,10 @@ namespace DTS
 								lists.Add((IList)candidate.GetValue(target, null));
 					}
 				}
+				// A saved package's scripts and statements end their lines with CR LF, which the
+				// XML reader turns into LF.
 				if (!known)
-					known = Set(element, child.Name, child.InnerText, targets);
+					known = Set(element, child.Name, child.InnerText.Replace("\n", "\r\n"), targets);
 				if (!known && lists.Count > 1)
 					throw Invalid(child, "fits several lists: put it in an element named after the list, such as SourceColumns");
 				if (!known && lists.Count == 0)
