@@ -1320,6 +1320,9 @@ namespace Tellavan.DtsDoc_Gui
 				ArrayList names = new ArrayList();
 				DtsManager dm = new DtsManager(dbdParams);
 				names = dm.GetDtsPackagesNames();
+				// An empty source comes back as the library's one placeholder message, not a package.
+				if (names.Count == 1 && (string)names[0] == DtsManager.STR_NO_PACKAGESAVAILABLE_INDTSMANAGER)
+					names.Clear();
 				for (int p = 0; p < names.Count; p++)
 				{
 					lstPackages.Items.Add((string)names[p],0);
@@ -1845,8 +1848,9 @@ namespace Tellavan.DtsDoc_Gui
 			this.Cursor = Cursors.Default;
 
 			// Perform actions when finishing process
+			// Where the desktop has no opener for the file or folder, nothing is opened.
 			if (!finishedWithErrors)
-				ExecutePostDocumentActions();
+				try { ExecutePostDocumentActions(); } catch (Win32Exception) { }
 		}
 
 		/// <summary>

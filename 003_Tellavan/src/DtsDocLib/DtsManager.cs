@@ -26,7 +26,7 @@ namespace Tellavan.DtsDocLib
 		public const string STR_EXCEPTION_SP4MISSING = "dtsdoc needs SQL Server Client Tools Service Pack 4 installed in the machine where dtsdoc runs";
 		const string STR_EXCEPTION_PACKAGENOTFOUND = "DTS package not found"; 
 		const string STR_DATASETNAME = "dtsdoc";
-		const string STR_NO_PACKAGESAVAILABLE_INDTSMANAGER = "No packages found";
+		public const string STR_NO_PACKAGESAVAILABLE_INDTSMANAGER = "No packages found";
 
 		internal const string STR_RPT_LOADINGPACKAGEFROMFILESYSTEM = "Loading package from file system...";
 		internal const string STR_RPT_LOADINGPACKAGEFROMSQLSERVER = "Loading package from SQL Server...";
@@ -834,8 +834,10 @@ namespace Tellavan.DtsDocLib
 						// followed by the cleaned package name and .png.
 						if (img!=null)
 						{
-							string filename= System.IO.Path.Combine (this.dtsParams.OutputDir, "dtsdoc_images", "calltree_" + HelperClass.CleanFileName (this.dtsDS.Package[this.packageIndex].PackageName) + ".png");
-							img.Save (filename, System.Drawing.Imaging.ImageFormat.Png);
+							string filename= System.IO.Path.Combine (this.dtsParams.OutputDir, @"dtsdoc_images\calltree_" + HelperClass.CleanFileName (this.dtsDS.Package[this.packageIndex].PackageName) + ".png");
+							// Saved through a stream, so that the path is read as the other output paths are.
+							using (FileStream stream = new FileStream (filename, FileMode.Create))
+								img.Save (stream, System.Drawing.Imaging.ImageFormat.Png);
 					
 							//Document where the tree is stored
 							this.dtsDS.Package.Rows[this.packageIndex]["ExistCallTree"]=true;
