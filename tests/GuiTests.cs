@@ -248,6 +248,12 @@ namespace Tellavan.Tests
 				Assert.Equal(g.Files["pk.dts"], g.Get<TextBox>("txtDTSFileName").Text);
 				Assert.Equal(g.Files["out"], g.Get<TextBox>("txtOutputDir").Text);
 				Assert.False(g.Get<CheckBox>("chkCallTree").Checked);
+
+				// Unticked "Remember password" keeps the password out of the next start.
+				g.Get<CheckBox>("chkSavePassword").Checked = false;
+				g.Click("btnQuit");
+				g.Start();
+				Assert.Equal(string.Empty, g.Get<TextBox>("txtPassword").Text);
 			}
 		}
 

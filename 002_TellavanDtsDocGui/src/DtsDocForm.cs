@@ -1183,7 +1183,10 @@ namespace Tellavan.DtsDoc_Gui
 			// Settings are saved on Quit only; closing the window another way does not save them
 			// here.
 			if (dbdParams != null)
+			{
+				dbdParams.SavePassword = chkSavePassword.Checked;
 				dbdParams.Save();
+			}
 			this.Close();
 		}
 
