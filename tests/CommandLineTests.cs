@@ -90,6 +90,11 @@ namespace Tellavan.Tests
 				Assert.Contains("first one", File.ReadAllText(d["split/" + links[0].Groups[1].Value]));
 				Assert.Equal("Beta", links[1].Groups[2].Value);
 				Assert.Contains("second one", File.ReadAllText(d["split/" + links[1].Groups[1].Value]));
+
+				// A location with one package documents that package.
+				string single = d.Store("single.dts", Dtsdoc.Package("Only", "", "Description='the only one'"));
+				d.Ok("-A", "-f", single, "-x", d["only.xml"]);
+				Assert.Equal("the only one", d.Xml("only.xml").SelectSingleNode("dtsdoc/Package[PackageName='Only']/Description").InnerText);
 			}
 		}
 
@@ -102,7 +107,8 @@ namespace Tellavan.Tests
 				string file = d["pk.dts"];
 				d.Store("pk.dts",
 					Dtsdoc.Package("Main", Dtsdoc.Calls("ToChild", "FileName='" + file + "' PackageName='Child'")
-						+ Dtsdoc.Calls("ToRemote", "ServerName='srv' UseTrustedConnection='true' PackageName='Remote'")),
+						+ Dtsdoc.Calls("ToRemote", "ServerName='srv' UseTrustedConnection='true' PackageName='Remote'")
+						+ Dtsdoc.Calls("ToLeaf", "FileName='" + file + "' PackageName='Leaf'")),
 					Dtsdoc.Package("Child", Dtsdoc.Calls("ToLeaf", "FileName='" + file + "' PackageName='Leaf'")),
 					Dtsdoc.Package("Leaf", ""));
 				d.Store("srv.dts", Dtsdoc.Package("Remote", Dtsdoc.Calls("ToRemoteLeaf", "ServerName='srv' UseTrustedConnection='true' PackageName='RemoteLeaf'")),
@@ -113,10 +119,11 @@ namespace Tellavan.Tests
 				Assert.Equal("true", d.Xml("out/m.xml").SelectSingleNode("dtsdoc/Package/ExistCallTree").InnerText);
 				using (Bitmap tree = new Bitmap(d["out/dtsdoc_images/calltree_Main.png"]))
 				{
-					// One box a line: Main, Child, Leaf, Remote, RemoteLeaf.
+					// One box a line: Main, Child, Leaf, Remote, RemoteLeaf, and Leaf again, which is no loop.
 					Assert.Equal("blue", Dtsdoc.Box(tree, 2, 2));
 					Assert.Equal("blue", Dtsdoc.Box(tree, 3, 1));
 					Assert.Equal("blue", Dtsdoc.Box(tree, 4, 2));
+					Assert.Equal("blue", Dtsdoc.Box(tree, 5, 1));
 				}
 			}
 		}

@@ -105,12 +105,17 @@ namespace Tellavan.Tests
 					"<Task Name='Sql' Description='the sql' CustomTaskID='DTSExecuteSQLTask' SQLStatement='TRUNCATE TABLE t'/>"
 					+ "<Task Name='Vbs' CustomTaskID='DTSActiveScriptTask' ScriptLanguage='VBScript'><ActiveXScript>" + script + "</ActiveXScript></Task>"
 					+ "<Task Name='Js' CustomTaskID='DTSActiveScriptTask' ScriptLanguage='JScript'><ActiveXScript>var x = 1;</ActiveXScript></Task>"
+					+ "<Task Name='Bracket' CustomTaskID='DTSActiveScriptTask' ScriptLanguage='VBScript'><ActiveXScript>Dim b\nb = [open</ActiveXScript></Task>"
+					+ "<Task Name='Quote' CustomTaskID='DTSActiveScriptTask' ScriptLanguage='VBScript'><ActiveXScript>c = \"open</ActiveXScript></Task>"
 					+ Dtsdoc.Calls("Run", "ServerName='nosrv' UseTrustedConnection='true' PackageName='X'")));
 				d.Ok("-d", "Hl", "-f", file, "-ct", "-i", "html_dtsdoc.xslt", "-o", d["h.html"]);
 				string html = File.ReadAllText(d["h.html"]);
 				Assert.Contains("<font color=\"#0000ff\">TRUNCATE", html);
 				Assert.Contains("<font color=\"#0000ff\">Dim", html);
 				Assert.Contains("<font color=\"#0000ff\">var", html);
+				// A bracket or a string left open runs to the end of the script.
+				Assert.Contains("<font color=\"#0000ff\">Dim </font>b", html);
+				Assert.Contains("<font color=\"#bb0000\">\"open", html);
 
 				// Unregistered: the demo note, the script cut after line 15, the call tree's red mark.
 				Assert.Contains("the sql" + HelperClass.GetDemoMessage(), html);
@@ -204,17 +209,19 @@ namespace Tellavan.Tests
 		{
 			using (Dtsdoc d = new Dtsdoc())
 			{
-				// Main calls R on a server that refuses the login, then itself.
+				// Main calls R on a server that refuses the login, then itself and a missing file.
 				string file = d["pk.dts"];
 				d.Store("pk.dts", Dtsdoc.Package("Main", Dtsdoc.Calls("ToR", "ServerName='srv' ServerUserName='sa' ServerPassword='bad' PackageName='R'")
-					+ Dtsdoc.Calls("ToMain", "FileName='" + file + "' PackageName='Main'")));
+					+ Dtsdoc.Calls("ToMain", "FileName='" + file + "' PackageName='Main'")
+					+ Dtsdoc.Calls("ToGone", "FileName='" + d["gone.dts"] + "' PackageName='Gone'")));
 				d.Store("srv.dts", "<Login Name='sa' Password='pw'/>", Dtsdoc.Package("R", ""));
 				d.Ok("-d", "Main", "-f", file, "-ct", "-o", d["m.html"]);
 				using (Bitmap tree = new Bitmap(d["dtsdoc_images/calltree_Main.png"]))
 				{
-					// Lines: Main, R (login refused), Main (called once), R and Main again (loop).
-					string[] boxes = { Dtsdoc.Box(tree, 0, 0), Dtsdoc.Box(tree, 1, 1), Dtsdoc.Box(tree, 2, 1), Dtsdoc.Box(tree, 3, 2), Dtsdoc.Box(tree, 4, 2), Dtsdoc.Box(tree, 5, 2) };
-					Assert.Equal(new[] { "blue", "rose", "blue", "rose", "rose", "none" }, boxes);
+					// Lines: Main, R (login refused), Main (called once), R, Main (loop), Gone under it, then Gone.
+					string[] boxes = { Dtsdoc.Box(tree, 0, 0), Dtsdoc.Box(tree, 1, 1), Dtsdoc.Box(tree, 2, 1), Dtsdoc.Box(tree, 3, 2), Dtsdoc.Box(tree, 4, 2),
+						Dtsdoc.Box(tree, 5, 2), Dtsdoc.Box(tree, 6, 1), Dtsdoc.Box(tree, 7, 1) };
+					Assert.Equal(new[] { "blue", "rose", "blue", "rose", "rose", "rose", "rose", "none" }, boxes);
 				}
 			}
 		}

@@ -44,8 +44,10 @@ namespace DTS
 		public string ExceptionFileRowDelimiter { get; set; }
 		public int MaximumErrorCount { get; set; }
 		public int FetchBufferSize { get; set; }
-		public object FirstRow { get; set; }
-		public object LastRow { get; set; }
+		object firstRow, lastRow;
+		/// <summary>Numeric variants, as the library hands them back.</summary>
+		public object FirstRow { get { return firstRow; } set { firstRow = Convert.ToDecimal(value, System.Globalization.CultureInfo.InvariantCulture); } }
+		public object LastRow { get { return lastRow; } set { lastRow = Convert.ToDecimal(value, System.Globalization.CultureInfo.InvariantCulture); } }
 		public bool UseFastLoad { get; set; }
 		public DTSFastLoadOptions FastLoadOptions { get; set; }
 		public bool AllowIdentityInserts { get; set; }

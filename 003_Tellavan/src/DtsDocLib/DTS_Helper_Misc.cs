@@ -113,12 +113,18 @@ namespace Tellavan.DtsDocLib
 						if (ex.ErrorCode == unchecked((int)0x80040E4D)) 
 							loginError = true;
 					}
+					catch(FileNotFoundException)
+					{
+					}
+					// A subpackage that cannot be loaded for any other reason is marked the same way.
+					if (p2c == null)
+						loginError = true;
 					
 					TaskNode t2 = new TaskNode(eptask.PackageName,t.Description,eptask.ServerName,null);
 
-					// The key joins package name, description and server. Because the list lives
-					// on the instance, a package reached twice anywhere in the tree is marked as a
-					// loop, not only one that calls its own ancestor.
+					// The key joins package name, description and server. The list holds only the
+					// calls on the path from the root to here, so only a package that calls its own
+					// ancestor is marked as a loop.
 					if (inserted.Contains(eptask.PackageName + eptask.Description + eptask.ServerName))
 					{
 						// Execution loop!! package is executing itself!
@@ -139,6 +145,8 @@ namespace Tellavan.DtsDocLib
 					// our children
                     if ((p2c != null) && (!isLoop))
 						t2.TaskNodes = GetChildNodes(p2c);
+					if (!isLoop)
+						inserted.Remove(eptask.PackageName + eptask.Description + eptask.ServerName);
                     isLoop = false;
 
 					tc.Add(t2);
@@ -177,6 +185,7 @@ namespace Tellavan.DtsDocLib
 			// longest package name. Both values must be known before the bitmap is created.
 			CalculateBounds(root,gTemp);
 
+			gTemp.Dispose();
 			dummyImage.Dispose();
 
 
@@ -211,6 +220,7 @@ namespace Tellavan.DtsDocLib
 					new Rectangle(0,0,bt.Width,bt.Height), 
 					format);
 
+			g.Dispose();
 			return bt;
 		}
 
@@ -242,8 +252,9 @@ namespace Tellavan.DtsDocLib
 		{
 			Rectangle rectangle = CalcRectangle();
 
-			g.FillRectangle(new SolidBrush(Color.DarkGray),rectangle.X ,rectangle.Y,
-				rectangle.Width +2, rectangle.Height +2);
+			using(SolidBrush shadow = new SolidBrush(Color.DarkGray))
+				g.FillRectangle(shadow,rectangle.X ,rectangle.Y,
+					rectangle.Width +2, rectangle.Height +2);
 			Brush brush;
 			if (node.LoginError)
 				brush = new LinearGradientBrush(rectangle,RECTANGLE_ERROR_COLOR1,RECTANGLE_ERROR_COLOR2, LinearGradientMode.Horizontal);
@@ -322,6 +333,14 @@ namespace Tellavan.DtsDocLib
 				brush.Dispose();
 			if(arrowsPen != null)
 				arrowsPen.Dispose();
+			if(boldFont != null)
+				boldFont.Dispose();
+			if(smallFont != null)
+				smallFont.Dispose();
+			if(normalFont != null)
+				normalFont.Dispose();
+			if(format != null)
+				format.Dispose();
 		}
 	}
 	
@@ -351,7 +370,7 @@ namespace Tellavan.DtsDocLib
 			this.packageName = packageName;
 			this.taskName = taskName;
 			this.serverName = serverName;
-
+			Parent = parent;
 		}
 		/// <summary>
 		/// Matches this node's task name, then each ancestor in turn through Parent.
@@ -391,9 +410,7 @@ namespace Tellavan.DtsDocLib
 
 		public void Add(TaskNode taskNode ) 
 		{
-			// Add sets Parent to the node itself, so Contains on a node whose name does not match
-			// calls itself without end.
-			taskNode.Parent = taskNode;
+			// Parent stays as the node was made with, so Contains walks up to the root and ends.
 			List .Add(taskNode);
 		}
 

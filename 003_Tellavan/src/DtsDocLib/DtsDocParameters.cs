@@ -471,10 +471,10 @@ namespace Tellavan.DtsDocLib
 			string configFile = GetConfigFile();
 			XmlSerializer serializer = new XmlSerializer(typeof (DtsDocParameters));
 			StringWriter sw = new StringWriter();
-			if (!SavePassword) Password = string.Empty;
-			string plainPassword = password;
-			password = Encrypt(password);
 			FileStream fs = new FileStream(configFile, FileMode.Create);
+			string plainPassword = password;
+			if (!SavePassword) Password = string.Empty;
+			password = Encrypt(password);
 			try
 			{
 				serializer.Serialize(fs, this);
@@ -498,7 +498,7 @@ namespace Tellavan.DtsDocLib
 			string m_text2Encrypt = text2Encrypt;
 			byte[] encrypted;
 			byte[] toEncrypt;
-			ASCIIEncoding textConverter = new ASCIIEncoding();
+			UTF8Encoding textConverter = new UTF8Encoding();
 			RijndaelManaged rijndael = new RijndaelManaged();
 
 			rijndael.Key = key;
@@ -525,7 +525,7 @@ namespace Tellavan.DtsDocLib
 
 		private static string Decrypt(string text2Decrypt)
 		{
-			ASCIIEncoding textConverter = new ASCIIEncoding();
+			UTF8Encoding textConverter = new UTF8Encoding();
 			RijndaelManaged rijndael = new RijndaelManaged();
 			byte[] fromEncrypt;
 			byte[] decrypted;

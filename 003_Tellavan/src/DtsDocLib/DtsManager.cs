@@ -115,8 +115,8 @@ namespace Tellavan.DtsDocLib
 			DtsManager.Report(STR_RPT_COPYIMAGES);
 			HelperClass.CopyImagesDir (dtsParams.OutputDir);
 
-			// Only a list of two or more packages takes this path. With zero or one entry, the
-			// package named in dtsParams.PackageName is documented as it stands.
+			// Only a list of two or more packages takes this path. A list of one names the package
+			// to document; with none, the package named in dtsParams.PackageName is documented.
 			if (dtsParams.PackageList.Count > 1)
 			{
 				//Document packages in array
@@ -172,6 +172,8 @@ namespace Tellavan.DtsDocLib
 			else
 			{
 				//One package only				
+				if (dtsParams.PackageList.Count == 1)
+					dtsParams.PackageName = dtsParams.PackageList[0];
 				this.DocumentPackage();
 			}
 			// This is reached for a single package or for several packages combined into one file.
@@ -1572,10 +1574,10 @@ namespace Tellavan.DtsDocLib
 			//Task Options detail
 			dataPumpRow.DataMovement_MaxErrorCount = task.MaximumErrorCount;
 			dataPumpRow.DataMovement_FetchBufferSize = task.FetchBufferSize;
-			// A FirstRow or LastRow value that is not a string becomes null through the as cast
-			// and is then stored as empty.
-			dataPumpRow.DataMovement_FirstRow = this.GetStringPropertySafe (task.FirstRow as string);
-			dataPumpRow.DataMovement_LastRow = this.GetStringPropertySafe (task.LastRow as string);
+			// FirstRow and LastRow are numeric variants, written as their text; a missing value is
+			// stored as empty.
+			dataPumpRow.DataMovement_FirstRow = this.GetStringPropertySafe (Convert.ToString (task.FirstRow));
+			dataPumpRow.DataMovement_LastRow = this.GetStringPropertySafe (Convert.ToString (task.LastRow));
 			dataPumpRow.SQLServer_UseFastLoad = (bool)task.UseFastLoad;
 			DTSFastLoadOptions fastLoadOption= task.FastLoadOptions;
 			// Each fast-load option is tested as a bit flag, so any combination of the three can

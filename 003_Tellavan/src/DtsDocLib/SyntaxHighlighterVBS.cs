@@ -11,9 +11,9 @@ namespace Tellavan.DtsDocLib
 	{
 		
 			
-		const string keywords="and|as|call|case|class|const|dim|do|each|else|elseif|empty|end|eqv|erase|error|execute|exit|explicit|for|function|get|goto|if|imp|is|let|loop|mod|next|new|not|nothing|null|on|option|or|private|property|public|randomize|redim|rem|resume|select|set|stop|sub|then|to|until|wend|while|wit";
-		const string keyword_functions="abs|array|asc|atn|cbool|cbyte|ccur|cdate|cdbl|chr|cint|clng|cos|createobject|csng|cstr|date|dateaddfunction|datediff|datepart|dateserial|datevalue|day|eval|exp|filter|fix|formatcurrency|formatdatetime|formatnumber|formatpercent|getobject|getref|hex|hour|inputbox|instr|instrrev|int|isarray|isdate|isempty|isnull|isnumeric|isobject|join|lbound|lcase|left|len|loadpicture|log|ltrim|mid|minute|month|monthname|msgbox|now|oct|replace|rgb|right|rnd|round|rtrim|scriptengine|scriptenginebuildversion|scriptenginemajorversion|scriptengineminorversion|second|sgn|sin|space|split|sqr|strcomp|string|strreverse|tan|time|timer|timeserial|timevalue|trim|typename|ubound|ucase|vartype|weekday|weekdayname|year";
-		const string keywords_constants="false|true|vbabort|vbabortretryignore|vbapplicationmodal|vbarray|vbbinarycompare|vbblack|vbblue|vbboolean|vbbyte|vbcancel|vbcr|vbcritical|vbcrlf|vbcurrency|vbcyan|vbdataobject|vbdate|vbdecimal|vbdefaultbutton1|vbdefaultbutton2|vbdefaultbutton3|vbdefaultbutton4|vbdouble|vbempty|vberror|vbexclamation|vbfirstfourdays|vbfirstfullweek|vbfirstjan1|vbformfeed|vbfriday|vbgeneraldate|vbgreen|vbignore|vbinformation|vbinteger|vblf|vblong|vblongdate|vblongtime|vbmagenta|vbmonday|vbnewline|vbno|vbnull|vbnullchar|vbnullstring|vbobject|vbobjecterror|vbok|vbokcancel|vbokonly|vbquestion|vbred|vbretry|vbretrycancel|vbsaturday|vbshortdate|vbshorttime|vbsingle|vbstring|vbsunday|vbsystemmodal|vbtab|vbtextcompare|vbthursday|vbtuesday|vbusesystem|vbusesystemdayofweek|vbvariant|vbverticaltab|vbwednesday|vbwhite|vbyellow|vbyes|vbyesno|vbyesnocance";
+		const string keywords="and|as|call|case|class|const|dim|do|each|else|elseif|empty|end|eqv|erase|error|execute|exit|explicit|for|function|get|goto|if|imp|is|let|loop|mod|next|new|not|nothing|null|on|option|or|private|property|public|randomize|redim|rem|resume|select|set|stop|sub|then|to|until|wend|while|with";
+		const string keyword_functions="abs|array|asc|atn|cbool|cbyte|ccur|cdate|cdbl|chr|cint|clng|cos|createobject|csng|cstr|date|dateadd|datediff|datepart|dateserial|datevalue|day|eval|exp|filter|fix|formatcurrency|formatdatetime|formatnumber|formatpercent|getobject|getref|hex|hour|inputbox|instr|instrrev|int|isarray|isdate|isempty|isnull|isnumeric|isobject|join|lbound|lcase|left|len|loadpicture|log|ltrim|mid|minute|month|monthname|msgbox|now|oct|replace|rgb|right|rnd|round|rtrim|scriptengine|scriptenginebuildversion|scriptenginemajorversion|scriptengineminorversion|second|sgn|sin|space|split|sqr|strcomp|string|strreverse|tan|time|timer|timeserial|timevalue|trim|typename|ubound|ucase|vartype|weekday|weekdayname|year";
+		const string keywords_constants="false|true|vbabort|vbabortretryignore|vbapplicationmodal|vbarray|vbbinarycompare|vbblack|vbblue|vbboolean|vbbyte|vbcancel|vbcr|vbcritical|vbcrlf|vbcurrency|vbcyan|vbdataobject|vbdate|vbdecimal|vbdefaultbutton1|vbdefaultbutton2|vbdefaultbutton3|vbdefaultbutton4|vbdouble|vbempty|vberror|vbexclamation|vbfirstfourdays|vbfirstfullweek|vbfirstjan1|vbformfeed|vbfriday|vbgeneraldate|vbgreen|vbignore|vbinformation|vbinteger|vblf|vblong|vblongdate|vblongtime|vbmagenta|vbmonday|vbnewline|vbno|vbnull|vbnullchar|vbnullstring|vbobject|vbobjecterror|vbok|vbokcancel|vbokonly|vbquestion|vbred|vbretry|vbretrycancel|vbsaturday|vbshortdate|vbshorttime|vbsingle|vbstring|vbsunday|vbsystemmodal|vbtab|vbtextcompare|vbthursday|vbtuesday|vbusesystem|vbusesystemdayofweek|vbvariant|vbverticaltab|vbwednesday|vbwhite|vbyellow|vbyes|vbyesno|vbyesnocancel";
 
 		public bool EscapeBlankSpaces=true;
 
@@ -107,28 +107,30 @@ namespace Tellavan.DtsDocLib
 				{
 					int start=i;
 					i++;
-					for (;i<text.Length;i++)
+					for (;i<n;i++)
 					{
 						// A doubled quote is an escaped quote inside the literal, so the pair is
 						// skipped.
 						if (text[i]=='\"' && text[i+1]=='\"')
-							i+=2;
-						if (text[i]=='\"' && text[i+1]!='\"')
+							i++;
+						else if (text[i]=='\"' && text[i+1]!='\"')
 							break;
 					}  
 					// Moves past the closing quote so both quotes fall inside the span. The next
-					// character is written uncoloured.
-					i++;
+					// character is written uncoloured. A literal with no closing quote runs to the
+					// end of the text.
+					i=Math.Min(i+1,n);
 					str.Append("<font color=\"#bb0000\">");
 					AppendEncoded(str, text.Substring(start,i-start));
 					str.Append("</font>");
 					AppendEncoded(str, text[i].ToString());
 					continue;
 				}
-				// Bracketed names are copied as they are and never coloured.
+				// Bracketed names are copied as they are and never coloured. An unclosed bracket
+				// runs to the end of the text.
 				if (text[i]=='[') //brackets
 				{
-					while (text[i]!=']')
+					while (i<n-1 && text[i]!=']')
 						AppendEncoded(str, text[i++].ToString());
 					AppendEncoded(str, text[i].ToString());
 					continue;
