@@ -154,9 +154,9 @@ namespace Tellavan.Tests
 		{
 			using (Dtsdoc d = new Dtsdoc())
 			{
-				// Quotes keep blanks inside a value; runs of blanks separate; an unclosed quote takes the rest.
+				// Quotes keep blanks inside a value; runs of blanks separate; an unclosed quote takes the rest; a blank line is skipped.
 				string file = d.Store("my pkgs.dts", Dtsdoc.Package("Two Words", ""));
-				File.WriteAllText(d["batch.txt"], "   -d  \"Two Words\"   -f \"" + file + "\"  -x \"" + d["out one.xml"] + "\"   \n"
+				File.WriteAllText(d["batch.txt"], "   -d  \"Two Words\"   -f \"" + file + "\"  -x \"" + d["out one.xml"] + "\"   \n\n"
 					+ "-d \"Two Words\" -f \"" + file + "\" -x \"" + d["out two.xml"] + "\n");
 
 				d.Ok("-c", d["batch.txt"]);
@@ -186,6 +186,9 @@ namespace Tellavan.Tests
 				Assert.Equal(-1, d.Run("-d", "R", "-S", "srv", "-U", "sa", "-P", "bad", "-x", d["a.xml"]));
 				Assert.Contains("Login failed for user 'sa'.", d.Output);
 				Assert.False(File.Exists(d["a.xml"]));
+				string olap = d.Store("olap.dts", Dtsdoc.Package("O", "<Task Name='Olap' CustomTaskID='DTSOlapProcess.Task'><Property Name='IncrementallyUpdateDimensions' Value='true'/></Task>"));
+				Assert.Equal(-1, d.Run("-d", "O", "-f", olap, "-x", d["o.xml"]));
+				Assert.Contains("Service Pack 4", d.Output);
 
 				// On a server a wrong package password is not an error: GetPackageFromServer gives
 				// no package, and the package is documented as password protected.

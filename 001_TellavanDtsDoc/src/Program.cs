@@ -180,8 +180,8 @@ namespace Tellavan.DtsDoc
 			}
 			catch (InvalidCastException iex)
 			{
-				// This branch falls through to return OK, unlike the other handlers.
 				Console.WriteLine("dtsdoc needs SQL Server Client Tools Service Pack 4 installed in the machine where dtsdoc runs" + Environment.NewLine + iex.Message + Environment.NewLine);
+				return FAIL;
 			}
 			catch(Exception ex)
 			{
@@ -211,9 +211,10 @@ namespace Tellavan.DtsDoc
 				string line = string.Empty;
 				while((line = sr.ReadLine()) != null)
 				{
-					// Each line of the configuration file becomes one independent argument set,
-					// including blank lines, which yield an empty set.
-					argSets.Add(ParseLine(line).ToArray(typeof(string)));
+					// Each line of the configuration file becomes one independent argument set;
+					// blank lines are skipped.
+					if(line.Trim().Length > 0)
+						argSets.Add(ParseLine(line).ToArray(typeof(string)));
 				}
 			}
 
