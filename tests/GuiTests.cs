@@ -82,7 +82,7 @@ namespace Tellavan.Tests
 				Assert.Equal(file, g.Get<TextBox>("txtDTSFileName").Text);
 				g.Click("btnRefresh");
 				Assert.Equal(new[] { "F" }, Rows(g));
-				Assert.Empty(g.Dialogs);
+				Assert.Equal(new[] { "Login failed for user 'sa'." }, g.Dialogs);
 			}
 		}
 
@@ -100,8 +100,9 @@ namespace Tellavan.Tests
 				g.Click("btnRefresh");
 				ListView list = g.Get<ListView>("lstPackages");
 				Assert.Equal(new[] { "A", "B", "C" }, Rows(g));
-				Assert.False(g.Get<Button>("btnGenerate").Enabled);
+				Assert.True(g.Get<Button>("btnGenerate").Enabled);
 
+				list.Items[0].Selected = false;
 				list.Items[1].Selected = true;
 				Assert.True(g.Get<Button>("btnGenerate").Enabled);
 				Assert.Equal(Host + "_B.html", g.Get<TextBox>("txtOutputFileName").Text);
@@ -396,8 +397,6 @@ namespace Tellavan.Tests
 			}
 			watcher.Dispose();
 			Form.Dispose();
-			// The form adds its progress handler to this static event on every run and never removes it.
-			typeof(DtsManager).GetField("ReportProgress", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
 			Files.Dispose();
 		}

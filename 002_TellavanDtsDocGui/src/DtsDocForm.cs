@@ -1334,9 +1334,6 @@ namespace Tellavan.DtsDoc_Gui
 					// row, and only such a row enables Generate in UpdateControlsState.
 					lstPackages.Items[p + 1].Tag = 1;
 				}
-				//Always select first
-				if (lstPackages.Items.Count > 1)
-					lstPackages.Items[1].Selected = true;
 			}
 			catch (System.IO.FileNotFoundException fnfe)
 			{
@@ -1348,6 +1345,8 @@ namespace Tellavan.DtsDoc_Gui
 				if (cex.ErrorCode == -2147221164)
 					MessageBox.Show("Required DLL components are not registered in the system. SQL Server 2000 admin tools must be installed", 
 						"Prerequisites not found", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				else
+					MessageBox.Show(cex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			catch (Exception ex)	//Catch all unexpected exceptions
 			{
@@ -1376,6 +1375,9 @@ namespace Tellavan.DtsDoc_Gui
 			// it never enables Generate.
 			if (lstPackages.Items.Count == 0)
 				lstPackages.Items.Add("No packages found. Check connections and refresh again", 3);
+			else
+				//Always select first, once the list is sorted
+				lstPackages.Items[0].Selected = true;
 		
 			BuildCommandLine();
 		}
@@ -1761,8 +1763,8 @@ namespace Tellavan.DtsDoc_Gui
 		
 				db.DocumentProcessFinished += 
 					new Tellavan.DtsDocLib.DtsManager.DocumentProcessFinishedDelegate(db_DocumentProcessFinished);
-				// ReportProgress is a static event, so this handler is added again on every
-				// generation, and the adds accumulate across runs.
+				// ReportProgress is a static event, so the handler is removed again when the run
+				// ends.
 				DtsManager.ReportProgress +=  new DtsManager.ReportProgressDelegate(db_ReportProgress);
 				db.Document();
 			}
@@ -1814,7 +1816,7 @@ namespace Tellavan.DtsDoc_Gui
 			}
 			finally
 			{
-				
+				DtsManager.ReportProgress -= new DtsManager.ReportProgressDelegate(db_ReportProgress);
 			}
 		}
 
