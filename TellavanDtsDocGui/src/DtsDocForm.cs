@@ -47,7 +47,7 @@ namespace Tellavan.DtsDoc_Gui
 		private System.Threading.Thread thGen;
 		private System.Windows.Forms.Label lblStyleSheet;
 		// Parameters for dtsdoc generation
-		private Tellavan.DtsDocLib.DtsDocParameters dbdParams = null;
+		private Tellavan.DtsDocLib.DtsDocParameters dtsDocParams = null;
 		private InfiniteProgressBar progress;
 		private System.Windows.Forms.Panel panelSQL;
 		private System.Windows.Forms.LinkLabel lnkPurchase;
@@ -864,7 +864,7 @@ namespace Tellavan.DtsDoc_Gui
 			this.chkCallTree.Size = new System.Drawing.Size(240, 16);
 			this.chkCallTree.TabIndex = 2;
 			this.chkCallTree.Text = "Build package call tree";
-			this.chkCallTree.CheckedChanged += new System.EventHandler(this.chkImages_CheckedChanged);
+			this.chkCallTree.CheckedChanged += new System.EventHandler(this.chkCallTree_CheckedChanged);
 			// 
 			// chkXmlOutput
 			// 
@@ -1017,7 +1017,7 @@ namespace Tellavan.DtsDoc_Gui
 		private void BindForm()
 		{
 			// initializingForm silences the TextChanged and CheckedChanged handlers while controls
-			// are filled from dbdParams, so the handlers do not write partial values back or clear
+			// are filled from dtsDocParams, so the handlers do not write partial values back or clear
 			// the package list.
 			initializingForm = true;
 			this.Text = "dtsdoc v. " + HelperClass.GetAppVersion(false);
@@ -1032,60 +1032,60 @@ namespace Tellavan.DtsDoc_Gui
 				this.Text = this.Text + " - Demo version";
 
 			// Data Source
-			opFileSystem.Checked = dbdParams.IsFileBased;
-			txtDTSFileName.Text = dbdParams.Path2Package;
-			cmbServer.Text = dbdParams.Server;
-			txtUser.Text = dbdParams.User;
-			txtPassword.Text = dbdParams.Password;
-			chkWindowsAuth.Checked = dbdParams.UseWindowsAuthentication;
-			if (dbdParams.XmlOutputFile.Length > 0) txtXmlOutputFile.Text = dbdParams.XmlOutputFile; else txtXmlOutputFile.Text = string.Empty;
-			chkXmlOutput.Checked = dbdParams.XmlOutput;
-			chkSavePassword.Checked  = dbdParams.SavePassword;
+			opFileSystem.Checked = dtsDocParams.IsFileBased;
+			txtDTSFileName.Text = dtsDocParams.Path2Package;
+			cmbServer.Text = dtsDocParams.Server;
+			txtUser.Text = dtsDocParams.User;
+			txtPassword.Text = dtsDocParams.Password;
+			chkWindowsAuth.Checked = dtsDocParams.UseWindowsAuthentication;
+			if (dtsDocParams.XmlOutputFile.Length > 0) txtXmlOutputFile.Text = dtsDocParams.XmlOutputFile; else txtXmlOutputFile.Text = string.Empty;
+			chkXmlOutput.Checked = dtsDocParams.XmlOutput;
+			chkSavePassword.Checked  = dtsDocParams.SavePassword;
 
-			if (dbdParams.OutputFile.Length == 0)
-				dbdParams.OutputFile = dbdParams.GetDefaultOutputFileName();
-			txtOutputFileName.Text = dbdParams.OutputFile;
+			if (dtsDocParams.OutputFile.Length == 0)
+				dtsDocParams.OutputFile = dtsDocParams.GetDefaultOutputFileName();
+			txtOutputFileName.Text = dtsDocParams.OutputFile;
 			
-			if (dbdParams.OutputDir.Length == 0)
-				dbdParams.OutputDir = HelperClass.GetUserDirectory();
-			txtOutputDir.Text = dbdParams.OutputDir;
-			toolTip1.SetToolTip(txtOutputDir, dbdParams.OutputDir); //tooltip with long path text in output text box
+			if (dtsDocParams.OutputDir.Length == 0)
+				dtsDocParams.OutputDir = HelperClass.GetUserDirectory();
+			txtOutputDir.Text = dtsDocParams.OutputDir;
+			toolTip1.SetToolTip(txtOutputDir, dtsDocParams.OutputDir); //tooltip with long path text in output text box
 
 			cmbTemplates.Text = string.Empty;
 			
-			if (dbdParams.XslTemplate.Length > 0)
+			if (dtsDocParams.XslTemplate.Length > 0)
 			{
 
 				// Templates inside the templates folder are shown by file name in the combo. Any
 				// other path is shown in full. The compare ignores case via ToUpper.
-				string templatedir = System.IO.Path.GetDirectoryName(dbdParams.XslTemplate).ToUpper();
-				if (dbdParams.XslTemplate.Length > 0 && templatedir == HelperClass.GetTemplatesPath().ToUpper())
+				string templatedir = System.IO.Path.GetDirectoryName(dtsDocParams.XslTemplate).ToUpper();
+				if (dtsDocParams.XslTemplate.Length > 0 && templatedir == HelperClass.GetTemplatesPath().ToUpper())
 				{
 					//It's a file from templates folder
-					string t = System.IO.Path.GetFileName(dbdParams.XslTemplate);
+					string t = System.IO.Path.GetFileName(dtsDocParams.XslTemplate);
 					// IndexOf returns -1 if the file is no longer in the folder, leaving no
 					// selection.
 					cmbTemplates.SelectedIndex = cmbTemplates.Items.IndexOf(t);
 				}
 				else
-					cmbTemplates.Text = dbdParams.XslTemplate;					
+					cmbTemplates.Text = dtsDocParams.XslTemplate;					
 			}
 			else if (this.cmbTemplates.Items.Count > 0)
 				cmbTemplates.SelectedIndex = 0;
 
 	
-			chkOpenFile.Checked = dbdParams.OpenOutputFile;
-			chkOpenDir.Checked = dbdParams.OpenOutputDir;
+			chkOpenFile.Checked = dtsDocParams.OpenOutputFile;
+			chkOpenDir.Checked = dtsDocParams.OpenOutputDir;
 
-			chkAuto.Checked = dbdParams.AutomaticOutputFileName;
-			chkAutoXml.Checked = dbdParams.AutomaticXmlFileName;
+			chkAuto.Checked = dtsDocParams.AutomaticOutputFileName;
+			chkAutoXml.Checked = dtsDocParams.AutomaticXmlFileName;
 
-			chkCallTree.Checked = dbdParams.BuildCallTree;
-            chkSplitFiles.Checked = dbdParams.SplitInFiles;
+			chkCallTree.Checked = dtsDocParams.BuildCallTree;
+            chkSplitFiles.Checked = dtsDocParams.SplitInFiles;
 
 			initializingForm = false;
 			// Called once by hand after binding, because the guarded handler ignored the combo
-			// changes made above; this turns the combo text into dbdParams.XslTemplate.
+			// changes made above; this turns the combo text into dtsDocParams.XslTemplate.
 			cmbTemplates_TextChanged(null, EventArgs.Empty);
 		}
 
@@ -1110,19 +1110,19 @@ namespace Tellavan.DtsDoc_Gui
 			txtUser.Enabled = !chkWindowsAuth.Checked;
 			txtPassword.Enabled = !chkWindowsAuth.Checked;
 
-			txtXmlOutputFile.Enabled = dbdParams.XmlOutput && !dbdParams.AutomaticXmlFileName;
-			chkAutoXml.Enabled = dbdParams.XmlOutput;
-			lblOutputXML.ForeColor = dbdParams.XmlOutput ? SystemColors.ControlText : SystemColors.ControlDark;
+			txtXmlOutputFile.Enabled = dtsDocParams.XmlOutput && !dtsDocParams.AutomaticXmlFileName;
+			chkAutoXml.Enabled = dtsDocParams.XmlOutput;
+			lblOutputXML.ForeColor = dtsDocParams.XmlOutput ? SystemColors.ControlText : SystemColors.ControlDark;
 			
-			txtOutputFileName.Enabled = !dbdParams.AutomaticOutputFileName;
+			txtOutputFileName.Enabled = !dtsDocParams.AutomaticOutputFileName;
 
-			// With Auto checked, the file name is regenerated from dbdParams on every refresh, so
+			// With Auto checked, the file name is regenerated from dtsDocParams on every refresh, so
 			// user edits are overwritten.
 			if (chkAuto.Checked)
-				txtOutputFileName.Text = dbdParams.GetDefaultOutputFileName();
+				txtOutputFileName.Text = dtsDocParams.GetDefaultOutputFileName();
 
 			if (chkAutoXml.Checked)
-				txtXmlOutputFile.Text = dbdParams.GetDefaultXmlOutputFileName();
+				txtXmlOutputFile.Text = dtsDocParams.GetDefaultXmlOutputFileName();
 
 			// With Windows authentication the current Windows account name is shown as the user
 			// and the password box is emptied. Both boxes are disabled just above.
@@ -1133,11 +1133,11 @@ namespace Tellavan.DtsDoc_Gui
  			}
 			else
 			{
-				txtUser.Text = dbdParams.User;
-				txtPassword.Text = dbdParams.Password;
+				txtUser.Text = dtsDocParams.User;
+				txtPassword.Text = dtsDocParams.Password;
 			}
 
-			txtPackagePassword.Text = dbdParams.PackagePassword;
+			txtPackagePassword.Text = dtsDocParams.PackagePassword;
 
 			bool enab = false;
 			// Generate is enabled only when the first selected row is a real package (Tag 1).
@@ -1182,10 +1182,10 @@ namespace Tellavan.DtsDoc_Gui
 		{
 			// Settings are saved on Quit only; closing the window another way does not save them
 			// here.
-			if (dbdParams != null)
+			if (dtsDocParams != null)
 			{
-				dbdParams.SavePassword = chkSavePassword.Checked;
-				dbdParams.Save();
+				dtsDocParams.SavePassword = chkSavePassword.Checked;
+				dtsDocParams.Save();
 			}
 			this.Close();
 		}
@@ -1202,12 +1202,12 @@ namespace Tellavan.DtsDoc_Gui
 		private void chkWindowsAuth_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if (initializingForm) return;	//Ignore changes when initializing from
-			dbdParams.UseWindowsAuthentication = chkWindowsAuth.Checked;
+			dtsDocParams.UseWindowsAuthentication = chkWindowsAuth.Checked;
 			// Turning Windows authentication off puts "sa" in the user box. Its TextChanged then
-			// stores "sa" in dbdParams.User.
-			if (!dbdParams.UseWindowsAuthentication)
+			// stores "sa" in dtsDocParams.User.
+			if (!dtsDocParams.UseWindowsAuthentication)
 				txtUser.Text = "sa";
-			txtPassword.Text = dbdParams.Password;
+			txtPassword.Text = dtsDocParams.Password;
 			BuildCommandLine();
 		}
 
@@ -1222,7 +1222,7 @@ namespace Tellavan.DtsDoc_Gui
 		/// </param>
 		private void DtsDocForm_Load(object sender, System.EventArgs e)
 		{
-			dbdParams = DtsDocParameters.Load();
+			dtsDocParams = DtsDocParameters.Load();
 			BindForm();
 			BuildCommandLine();
 		}
@@ -1241,7 +1241,7 @@ namespace Tellavan.DtsDoc_Gui
 		private void cmbServer_TextChanged(object sender, System.EventArgs e)
 		{
 			if (initializingForm) return;	//Ignore changes when initializing from
-			dbdParams.Server = cmbServer.Text;
+			dtsDocParams.Server = cmbServer.Text;
 			// Any server change makes the shown package list stale, so it is reset to the
 			// "refresh" prompt.
 			InitPackagesList();
@@ -1259,7 +1259,7 @@ namespace Tellavan.DtsDoc_Gui
 		/// </param>
 		private void opFileSystem_CheckedChanged(object sender, System.EventArgs e)
 		{
-			dbdParams.IsFileBased = opFileSystem.Checked;
+			dtsDocParams.IsFileBased = opFileSystem.Checked;
 			panelBrowse.Enabled = opFileSystem.Checked;
 			panelSQL.Enabled = opSQLServer.Checked;
 			BuildCommandLine();
@@ -1321,7 +1321,7 @@ namespace Tellavan.DtsDoc_Gui
 			try
 			{
 				ArrayList names = new ArrayList();
-				DtsManager dm = new DtsManager(dbdParams);
+				DtsManager dm = new DtsManager(dtsDocParams);
 				names = dm.GetDtsPackagesNames();
 				// An empty source comes back as the library's one placeholder message, not a package.
 				if (names.Count == 1 && (string)names[0] == DtsManager.STR_NO_PACKAGESAVAILABLE_INDTSMANAGER)
@@ -1411,30 +1411,30 @@ namespace Tellavan.DtsDoc_Gui
 			switch (cx.Name) 
 			{
 				case "txtUser":
-					dbdParams.User = cx.Text;
+					dtsDocParams.User = cx.Text;
 					break;
 				case "txtPassword":
-					dbdParams.Password = cx.Text;
+					dtsDocParams.Password = cx.Text;
 					break;
 				case "txtPackagePassword":
-					dbdParams.PackagePassword  = cx.Text;
+					dtsDocParams.PackagePassword  = cx.Text;
 					break;
 				case "txtDTSFileName":
-					dbdParams.Path2Package = cx.Text;
+					dtsDocParams.Path2Package = cx.Text;
 					// A new package file path also invalidates the listed packages.
 					InitPackagesList();
 					break;
 				case "txtXmlOutputFile":
-					dbdParams.XmlOutputFile = cx.Text;
+					dtsDocParams.XmlOutputFile = cx.Text;
 					break;
 				case "txtPDFName":
-					dbdParams.PdfFileName = cx.Text;
+					dtsDocParams.PdfFileName = cx.Text;
 					break;
 				case "txtOutputFileName":
-					dbdParams.OutputFile = cx.Text;
+					dtsDocParams.OutputFile = cx.Text;
 					break;
 				case "txtOutputDir":
-					dbdParams.OutputDir = cx.Text;
+					dtsDocParams.OutputDir = cx.Text;
 					break;
 			}
 			BuildCommandLine();
@@ -1461,10 +1461,10 @@ namespace Tellavan.DtsDoc_Gui
 			if ((this.cmbTemplates.SelectedIndex > -1) 
 				&& (cmbTemplates.Items.Contains(templatename)))
 			{
-				dbdParams.XslTemplate = System.IO.Path.Combine(HelperClass.GetTemplatesPath(), templatename);
+				dtsDocParams.XslTemplate = System.IO.Path.Combine(HelperClass.GetTemplatesPath(), templatename);
 			}
 			else
-				dbdParams.XslTemplate = templatename;		
+				dtsDocParams.XslTemplate = templatename;		
 			BuildCommandLine();
 		}
 
@@ -1481,7 +1481,7 @@ namespace Tellavan.DtsDoc_Gui
 		{
 			if (initializingForm) return;	//Ignore changes when initializing from
 			
-			dbdParams.XmlOutput = chkXmlOutput.Checked;
+			dtsDocParams.XmlOutput = chkXmlOutput.Checked;
 			BuildCommandLine();
 		}
 
@@ -1513,7 +1513,7 @@ namespace Tellavan.DtsDoc_Gui
 		{
 			if (initializingForm) return;	//Ignore changes when initializing from
 
-			dbdParams.AutomaticXmlFileName = chkAutoXml.Checked;
+			dtsDocParams.AutomaticXmlFileName = chkAutoXml.Checked;
 			BuildCommandLine();
 		}
 
@@ -1548,7 +1548,7 @@ namespace Tellavan.DtsDoc_Gui
 			if (initializingForm) return;	//Ignore changes when initializing from
 
 			txtOutputFileName.Enabled = !chkAuto.Checked;
-			dbdParams.AutomaticOutputFileName = chkAuto.Checked;
+			dtsDocParams.AutomaticOutputFileName = chkAuto.Checked;
 			BuildCommandLine();
 		}
 
@@ -1563,7 +1563,7 @@ namespace Tellavan.DtsDoc_Gui
 		/// </param>
 		private void chkOpenDir_CheckedChanged(object sender, System.EventArgs e)
 		{
-			dbdParams.OpenOutputDir = chkOpenDir.Checked;
+			dtsDocParams.OpenOutputDir = chkOpenDir.Checked;
 		}
 
 		/// <summary>
@@ -1577,7 +1577,7 @@ namespace Tellavan.DtsDoc_Gui
 		/// </param>
 		private void chkOpenFile_CheckedChanged(object sender, System.EventArgs e)
 		{
-			dbdParams.OpenOutputFile = chkOpenFile.Checked;
+			dtsDocParams.OpenOutputFile = chkOpenFile.Checked;
 		}
 
 		/// <summary>
@@ -1585,7 +1585,7 @@ namespace Tellavan.DtsDoc_Gui
 		/// is selected.
 		/// </summary>
 		private void chkSplitFiles_CheckedChanged(object sender, EventArgs e) =>
-			dbdParams.SplitInFiles = chkSplitFiles.Visible && chkSplitFiles.Checked;
+			dtsDocParams.SplitInFiles = chkSplitFiles.Visible && chkSplitFiles.Checked;
 
 		
 		#endregion
@@ -1712,9 +1712,9 @@ namespace Tellavan.DtsDoc_Gui
 			else
 			{
 				Application.DoEvents();
-				// Validation is done by dbdParams; its message is shown and nothing starts.
-				if (!dbdParams.IsValid())
-					MessageBox.Show(this, dbdParams.GetErrorMessage(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				// Validation is done by dtsDocParams; its message is shown and nothing starts.
+				if (!dtsDocParams.IsValid())
+					MessageBox.Show(this, dtsDocParams.GetErrorMessage(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				else
 				{
 					//Start in another thread
@@ -1755,18 +1755,18 @@ namespace Tellavan.DtsDoc_Gui
 			// commandLine is never assigned anything except string.Empty in this class, so args is
 			// a single empty element and is not used further.
 			string[] args = commandLine.Split(' ');
-			DtsManager db = null;
+			DtsManager dtsManager = null;
 			try 
 			{
 				// Build documentation
-				db = new DtsManager(this.dbdParams);
+				dtsManager = new DtsManager(this.dtsDocParams);
 		
-				db.DocumentProcessFinished += 
-					new Tellavan.DtsDocLib.DtsManager.DocumentProcessFinishedDelegate(db_DocumentProcessFinished);
+				dtsManager.DocumentProcessFinished += 
+					new Tellavan.DtsDocLib.DtsManager.DocumentProcessFinishedDelegate(dtsManager_DocumentProcessFinished);
 				// ReportProgress is a static event, so the handler is removed again when the run
 				// ends.
-				DtsManager.ReportProgress +=  new DtsManager.ReportProgressDelegate(db_ReportProgress);
-				db.Document();
+				DtsManager.ReportProgress +=  new DtsManager.ReportProgressDelegate(dtsManager_ReportProgress);
+				dtsManager.Document();
 			}
 			catch(WrongParameterListException)
 			{
@@ -1816,7 +1816,7 @@ namespace Tellavan.DtsDoc_Gui
 			}
 			finally
 			{
-				DtsManager.ReportProgress -= new DtsManager.ReportProgressDelegate(db_ReportProgress);
+				DtsManager.ReportProgress -= new DtsManager.ReportProgressDelegate(dtsManager_ReportProgress);
 			}
 		}
 
@@ -1826,7 +1826,7 @@ namespace Tellavan.DtsDoc_Gui
 		/// <remarks>
 		/// This method is in another thread
 		/// </remarks>
-		void db_DocumentProcessFinished()
+		void dtsManager_DocumentProcessFinished()
 		{
 			// Raised on the generation thread; Invoke marshals the UI reset onto the form's thread
 			// and blocks until it finishes.
@@ -1865,13 +1865,13 @@ namespace Tellavan.DtsDoc_Gui
 		/// </summary>
         private void ExecutePostDocumentActions()
         {
-            if (dbdParams.OpenOutputDir)
-                Process.Start(dbdParams.OutputDir);
+            if (dtsDocParams.OpenOutputDir)
+                Process.Start(dtsDocParams.OutputDir);
 
-            if (dbdParams.OpenOutputFile)
+            if (dtsDocParams.OpenOutputFile)
             {
                 // With split files the index file is opened instead of a single output file.
-                string path2open = dbdParams.SplitInFiles ? dbdParams.IndexFileFullPath : dbdParams.OutputFileFullPath;
+                string path2open = dtsDocParams.SplitInFiles ? dtsDocParams.IndexFileFullPath : dtsDocParams.OutputFileFullPath;
                 // The form title is overwritten with the opened path until BindForm runs again.
                 this.Text = path2open;
                 Process.Start(path2open);
@@ -1900,7 +1900,7 @@ namespace Tellavan.DtsDoc_Gui
 		/// <remarks>
 		/// This method is called from another thread, so it has to manage in a special way
 		/// </remarks>
-		void db_ReportProgress(string message)
+		void dtsManager_ReportProgress(string message)
 		{
 			// Update Gui from another thread
 			// http://support.microsoft.com/?scid=kb;en-us;815683&sd=tech
@@ -1926,7 +1926,7 @@ namespace Tellavan.DtsDoc_Gui
 			// means the finish event did not fire, so the UI reset is forced here.
 			// finishedWithErrors is already true, so the output is not opened.
 			if (progress.Enabled)
-				db_DocumentProcessFinished();
+				dtsManager_DocumentProcessFinished();
 		}
 		
 		
@@ -2006,9 +2006,9 @@ namespace Tellavan.DtsDoc_Gui
 		/// <summary>
 		/// User has clicked Build call tree check-box
 		/// </summary>
-		private void chkImages_CheckedChanged(object sender, System.EventArgs e)
+		private void chkCallTree_CheckedChanged(object sender, System.EventArgs e)
 		{
-			this.dbdParams.BuildCallTree = this.chkCallTree.Checked;
+			this.dtsDocParams.BuildCallTree = this.chkCallTree.Checked;
 		}
 
 		private void btnSelectAll_Click(object sender, System.EventArgs e)
@@ -2056,14 +2056,14 @@ namespace Tellavan.DtsDoc_Gui
 			{
 				// PackageName takes the first selected row in current display order. PackageList
 				// gets every selected row, top to bottom.
-				dbdParams.PackageName = lstPackages.SelectedItems[0].Text;
-				dbdParams.PackageList = new StringCollection();
+				dtsDocParams.PackageName = lstPackages.SelectedItems[0].Text;
+				dtsDocParams.PackageList = new StringCollection();
 				for (int i = 0; i < lstPackages.Items.Count; i++)
 					if (lstPackages.Items[i].Selected)
-						dbdParams.PackageList.Add(lstPackages.Items[i].Text);
+						dtsDocParams.PackageList.Add(lstPackages.Items[i].Text);
 			}
             // The split option is offered only for two or more selected packages.
-            chkSplitFiles.Visible = dbdParams.PackageList != null && dbdParams.PackageList.Count > 1;
+            chkSplitFiles.Visible = dtsDocParams.PackageList != null && dtsDocParams.PackageList.Count > 1;
             BuildCommandLine();
 		}
 		#endregion
