@@ -649,11 +649,11 @@ namespace Tellavan.DtsDocLib
 			InitClass();
 
             // to resolve bug with relation after fill DataSet with simple DataTable
-            CollectionChangeEventHandler schemaChangedHandler1 = new CollectionChangeEventHandler(SchemaChanged);
+            CollectionChangeEventHandler schemaChangedHandler = new CollectionChangeEventHandler(SchemaChanged);
             // The same handler is attached to both the table and relation collections, so any
             // table or relation that is added or removed later reaches SchemaChanged.
-            this.Tables.CollectionChanged += schemaChangedHandler1;
-            this.Relations.CollectionChanged += schemaChangedHandler1;
+            this.Tables.CollectionChanged += schemaChangedHandler;
+            this.Relations.CollectionChanged += schemaChangedHandler;
 		}
 
 		/// <summary>
@@ -843,11 +843,11 @@ namespace Tellavan.DtsDocLib
 			this.GetSerializationData(info, context);
 
             // to resolve bug with relation after fill DataSet with simple DataTable
-            CollectionChangeEventHandler schemaChangedHandler1 = new CollectionChangeEventHandler(SchemaChanged);
+            CollectionChangeEventHandler schemaChangedHandler = new CollectionChangeEventHandler(SchemaChanged);
             // The handler is attached only after the schema and data are in place, so the loading
             // steps above do not raise SchemaChanged.
-            this.Tables.CollectionChanged += schemaChangedHandler1;
-            this.Relations.CollectionChanged += schemaChangedHandler1;
+            this.Tables.CollectionChanged += schemaChangedHandler;
+            this.Relations.CollectionChanged += schemaChangedHandler;
 		}
 
 

@@ -40,8 +40,8 @@ namespace Tellavan.DtsDocLib
 		Font normalFont;
 		StringFormat format;
 		SolidBrush brush;
-		Image img;
-		Image img2;
+		Image packageImage;
+		Image executePackageImage;
 		Pen arrowsPen;
 
 		int maxWidth = 0;
@@ -189,8 +189,8 @@ namespace Tellavan.DtsDocLib
 			dummyImage.Dispose();
 
 
-			img = Image.FromFile(Path.Combine(HelperClass.GetImagesFullPath(),"package16.gif"));
-			img2 = Image.FromFile(Path.Combine(HelperClass.GetImagesFullPath(),"executedts.gif"));
+			packageImage = Image.FromFile(Path.Combine(HelperClass.GetImagesFullPath(),"package16.gif"));
+			executePackageImage = Image.FromFile(Path.Combine(HelperClass.GetImagesFullPath(),"executedts.gif"));
 			
 			// Create a bitmap
 			Bitmap bt = new Bitmap(maxWidth,line * vindent);
@@ -272,10 +272,10 @@ namespace Tellavan.DtsDocLib
 			
 
 			// draw package image
-			g.DrawImage(img,x+BOX_INNER_MARGIN,y+BOX_INNER_MARGIN);
+			g.DrawImage(packageImage,x+BOX_INNER_MARGIN,y+BOX_INNER_MARGIN);
 
 			// Draw Execute Package image
-			g.DrawImage(img2 ,x+BOX_INNER_MARGIN ,y+RECTANGLE_HEIGHT -BOX_INNER_MARGIN - img2.Height);
+			g.DrawImage(executePackageImage ,x+BOX_INNER_MARGIN ,y+RECTANGLE_HEIGHT -BOX_INNER_MARGIN - executePackageImage.Height);
 
 			Rectangle r = 
 				new Rectangle(x + 18 + BOX_INNER_MARGIN,
@@ -325,10 +325,10 @@ namespace Tellavan.DtsDocLib
 
 		public void Dispose()
 		{
-			if(img != null)
-				img.Dispose();
-			if(img2 != null)
-				img2.Dispose();
+			if(packageImage != null)
+				packageImage.Dispose();
+			if(executePackageImage != null)
+				executePackageImage.Dispose();
 			if(brush != null)
 				brush.Dispose();
 			if(arrowsPen != null)
@@ -541,9 +541,9 @@ namespace Tellavan.DtsDocLib
 		/// </summary>
 		/// <param name="InputParam">String containing the command to pass to ODBC for Browsing the network </param>
 		/// <param name="useWindowsAuthentication">If true then the Windows username and password are to be used</param>
-		/// <param name="retrivingDatabases">If true then the information returned is a list of DataBases</param>
+		/// <param name="retrievingDatabases">If true then the information returned is a list of DataBases</param>
 		/// <returns>string[]</returns>
-		private string[] RetrieveInformation(string InputParam, bool useWindowsAuthentication, bool retrivingDatabases)
+		private string[] RetrieveInformation(string InputParam, bool useWindowsAuthentication, bool retrievingDatabases)
 		{
 			//ODBC handles
 			IntPtr HandleEnv = IntPtr.Zero;
@@ -603,7 +603,7 @@ namespace Tellavan.DtsDocLib
 			//of sql servers or databases
             string sqlOut = outConnection.ToString();
             if (sqlOut.Length > 0)
-                if ((retrivingDatabases) && (sqlOut.Substring(0, 9) != "*DATABASE"))
+                if ((retrievingDatabases) && (sqlOut.Substring(0, 9) != "*DATABASE"))
                 {
                     return null;
                 }

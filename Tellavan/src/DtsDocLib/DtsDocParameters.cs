@@ -69,7 +69,7 @@ namespace Tellavan.DtsDocLib
 		private string			user;
 		private string			password;
 
-		private bool			useWindowsAuthetication;
+		private bool			useWindowsAuthentication;
 		
 		private string			xslTemplate;
 		private string			rssStylesheet;
@@ -140,8 +140,8 @@ namespace Tellavan.DtsDocLib
 		
 		public bool UseWindowsAuthentication
 		{
-			get { return useWindowsAuthetication; }
-			set { useWindowsAuthetication = value; }
+			get { return useWindowsAuthentication; }
+			set { useWindowsAuthentication = value; }
 		}
 
 		/// <summary> name of the xsl file which formats input xml file. File extension is considered 
@@ -304,7 +304,7 @@ namespace Tellavan.DtsDocLib
 			packagePassword		= string.Empty;
 			path2Package		= string.Empty;
 			server				= string.Empty;
-			useWindowsAuthetication = true;
+			useWindowsAuthentication = true;
 			xslTemplate			= string.Empty;
 			xmlOutput			= false;
 			xmlOutputFile		= string.Empty;

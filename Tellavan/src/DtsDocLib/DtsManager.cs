@@ -57,7 +57,7 @@ namespace Tellavan.DtsDocLib
 		//VARIABLES		
 		private struct StepPrecedence
 		{
-			public StepPrecedence (string tO, string tT, int a) { taskOrigin = tO; taskTarget = tT; action = a; }
+			public StepPrecedence (string taskOrigin, string taskTarget, int action) { this.taskOrigin = taskOrigin; this.taskTarget = taskTarget; this.action = action; }
 			public string taskOrigin;
 			public string taskTarget;
 			public int action;
@@ -488,14 +488,14 @@ namespace Tellavan.DtsDocLib
 		}
 
 		#endregion //SQL syntax highlight methods
-		public static DTS.Package2Class GetPackageFromServer(string server, string user, string password, bool useWindowsAuthetication, string packagePassword, string packageId, string packageVersion, string packageName)
+		public static DTS.Package2Class GetPackageFromServer(string server, string user, string password, bool useWindowsAuthentication, string packagePassword, string packageId, string packageVersion, string packageName)
 		{
 			DTS.Package2Class package= new DTS.Package2Class();
 			// Missing.Value fills the optional COM flags argument, which is passed by reference.
 			object loadFlags= System.Reflection.Missing.Value;
 			try
 			{
-				if (useWindowsAuthetication)
+				if (useWindowsAuthentication)
 					package.LoadFromSQLServer (server, user, password, DTSSQLServerStorageFlags.DTSSQLStgFlag_UseTrustedConnection, packagePassword, packageId, packageVersion, packageName, ref loadFlags);
 				else
 					package.LoadFromSQLServer (server, user, password, 0, packagePassword, packageId, packageVersion, packageName, ref loadFlags);
@@ -767,15 +767,15 @@ namespace Tellavan.DtsDocLib
 			//build the relatons
 			for (int x=0; x < precedence.Count; x++)
 			{
-				StepPrecedence curretnPrecedence= (StepPrecedence)precedence[x];
+				StepPrecedence currentPrecedence= (StepPrecedence)precedence[x];
 				// Constraint values that match none of the three cases produce no call row.
-				switch (curretnPrecedence.action)
+				switch (currentPrecedence.action)
 				{
 					case (int)DTSStepExecResult.DTSStepExecResult_Success:
 						DTS_DataSet.OnSuccessCallRow rowOnSuccess= this.dtsDS.OnSuccessCall.NewOnSuccessCallRow();
 						rowOnSuccess.PackageName = dtsDocPackage.Name;
-						rowOnSuccess.StepName = curretnPrecedence.taskOrigin;
-						rowOnSuccess.TargetStep = curretnPrecedence.taskTarget;
+						rowOnSuccess.StepName = currentPrecedence.taskOrigin;
+						rowOnSuccess.TargetStep = currentPrecedence.taskTarget;
 						DataRowCollection rows= dtsDS.Step.Rows;
 						object[] f= new object[] {rowOnSuccess.PackageName, rowOnSuccess.StepName};
 						// A call row is added only when its origin step exists in the Step table
@@ -792,8 +792,8 @@ namespace Tellavan.DtsDocLib
 					case (int)DTSStepExecResult.DTSStepExecResult_Failure:
 						DTS_DataSet.OnFailureCallRow rowOnFailure= this.dtsDS.OnFailureCall.NewOnFailureCallRow();
 						rowOnFailure.PackageName = dtsDocPackage.Name;
-						rowOnFailure.StepName = curretnPrecedence.taskOrigin;
-						rowOnFailure.TargetStep = curretnPrecedence.taskTarget;
+						rowOnFailure.StepName = currentPrecedence.taskOrigin;
+						rowOnFailure.TargetStep = currentPrecedence.taskTarget;
 						DataRowCollection rows2= dtsDS.Step.Rows;
 						object[] f2= new object[] {rowOnFailure.PackageName, rowOnFailure.StepName};
 						if (rows2.Contains (f2))
@@ -805,8 +805,8 @@ namespace Tellavan.DtsDocLib
 					case (int)DTSStepExecStatus.DTSStepExecStat_Completed:
 						DTS_DataSet.OnCompletionCallRow rowOnFinalize= this.dtsDS.OnCompletionCall.NewOnCompletionCallRow();
 						rowOnFinalize.PackageName = dtsDocPackage.Name;
-						rowOnFinalize.StepName = curretnPrecedence.taskOrigin;
-						rowOnFinalize.TargetStep = curretnPrecedence.taskTarget;
+						rowOnFinalize.StepName = currentPrecedence.taskOrigin;
+						rowOnFinalize.TargetStep = currentPrecedence.taskTarget;
 						DataRowCollection rows3= dtsDS.Step.Rows;
 						object[] f3= new object[] {rowOnFinalize.PackageName, rowOnFinalize.StepName};
 						if (rows3.Contains (f3))
@@ -888,10 +888,10 @@ namespace Tellavan.DtsDocLib
 		}
 
 		#region Document tasks individualy
-		private void Document_DTSPrediction (string packagaName, DTSPrediction.TaskClass task)
+		private void Document_DTSPrediction (string packageName, DTSPrediction.TaskClass task)
 		{
 			DTS_DataSet.PredictionTaskRow predictionRow= this.dtsDS.PredictionTask.NewPredictionTaskRow();
-			predictionRow.PackageName = packagaName;
+			predictionRow.PackageName = packageName;
 			foreach (DTS.Property property in task.Properties)
 			{
 				switch (property.Name)
@@ -930,10 +930,10 @@ namespace Tellavan.DtsDocLib
 
 
 
-		private void Document_DTSOlapProcess (string packagaName, DTSOlapProcess.TaskClass task)
+		private void Document_DTSOlapProcess (string packageName, DTSOlapProcess.TaskClass task)
 		{
 			DTS_DataSet.OlapProcessTaskRow olapProcessRow= this.dtsDS.OlapProcessTask.NewOlapProcessTaskRow();
-			olapProcessRow.PackageName = packagaName;
+			olapProcessRow.PackageName = packageName;
 			foreach (DTS.Property property in task.Properties)
 			{
 				switch (property.Name)
@@ -975,10 +975,10 @@ namespace Tellavan.DtsDocLib
 			this.dtsDS.OlapProcessTask.AddOlapProcessTaskRow (olapProcessRow);
 		}
 
-		private void Document_DTS_TransferDatabases (string packagaName, OMWCUSTOMTASKSLib.OMWTransferDatabases task)
+		private void Document_DTS_TransferDatabases (string packageName, OMWCUSTOMTASKSLib.OMWTransferDatabases task)
 		{
 			DTS_DataSet.TransferDatabaseTaskRow transferDatabasesRow= this.dtsDS.TransferDatabaseTask.NewTransferDatabaseTaskRow();
-			transferDatabasesRow.PackageName = packagaName;		
+			transferDatabasesRow.PackageName = packageName;		
 			transferDatabasesRow.TaskName = task.Name;
 			transferDatabasesRow.Description = this.GetStringPropertySafe (task.Description);
 			transferDatabasesRow.ResolveLogins = Convert.ToString (task.Share);
@@ -1021,10 +1021,10 @@ namespace Tellavan.DtsDocLib
 			this.dtsDS.TransferDatabaseTask.AddTransferDatabaseTaskRow (transferDatabasesRow);
 		}
 
-		private void Document_DTS_TransferErrors (string packagaName, OMWCUSTOMTASKSLib.OMWTransferErrors task)
+		private void Document_DTS_TransferErrors (string packageName, OMWCUSTOMTASKSLib.OMWTransferErrors task)
 		{
 			DTS_DataSet.TransferErrorTaskRow transferErrorsRow= this.dtsDS.TransferErrorTask.NewTransferErrorTaskRow();
-			transferErrorsRow.PackageName = packagaName;		
+			transferErrorsRow.PackageName = packageName;		
 			transferErrorsRow.TaskName = task.Name;
 			transferErrorsRow.Description = this.GetStringPropertySafe (task.Description);
 			transferErrorsRow.AllErrors = Convert.ToString (task.AllErrors);
@@ -1067,10 +1067,10 @@ namespace Tellavan.DtsDocLib
 		}
 
 
-		private void Document_DTS_TransferLogins (string packagaName, OMWCUSTOMTASKSLib.IOMWTransferLogins task)
+		private void Document_DTS_TransferLogins (string packageName, OMWCUSTOMTASKSLib.IOMWTransferLogins task)
 		{
 			DTS_DataSet.TransferLoginTaskRow transferLoginsRow= this.dtsDS.TransferLoginTask.NewTransferLoginTaskRow();
-			transferLoginsRow.PackageName = packagaName;		
+			transferLoginsRow.PackageName = packageName;		
 			transferLoginsRow.TaskName = task.Name;
 			transferLoginsRow.Description = this.GetStringPropertySafe (task.Description);
 			transferLoginsRow.AllLogins = Convert.ToString (task.AllLogins);
@@ -1114,10 +1114,10 @@ namespace Tellavan.DtsDocLib
 			this.dtsDS.TransferLoginTask.AddTransferLoginTaskRow (transferLoginsRow);
 		}
 
-		private void Document_DTS_TransferMSDB (string packagaName, OMWCUSTOMTASKSLib.OMWTransferMSDB task)
+		private void Document_DTS_TransferMSDB (string packageName, OMWCUSTOMTASKSLib.OMWTransferMSDB task)
 		{
 			DTS_DataSet.TransferMSDBTaskRow transferMSDBRow= this.dtsDS.TransferMSDBTask.NewTransferMSDBTaskRow();
-			transferMSDBRow.PackageName = packagaName;		
+			transferMSDBRow.PackageName = packageName;		
 			transferMSDBRow.TaskName = task.Name;
 			transferMSDBRow.Description = this.GetStringPropertySafe (task.Description);
 			transferMSDBRow.AllMSDB = Convert.ToString (task.AllMSDB);
@@ -1159,10 +1159,10 @@ namespace Tellavan.DtsDocLib
 			this.dtsDS.TransferMSDBTask.AddTransferMSDBTaskRow (transferMSDBRow);
 		}
 
-		private void Document_DTS_TransferMaster (string packagaName, OMWCUSTOMTASKSLib.OMWTransferMaster task)
+		private void Document_DTS_TransferMaster (string packageName, OMWCUSTOMTASKSLib.OMWTransferMaster task)
 		{
 			DTS_DataSet.TransferMasterTaskRow transferMasterRow= this.dtsDS.TransferMasterTask.NewTransferMasterTaskRow();
-			transferMasterRow.PackageName = packagaName;		
+			transferMasterRow.PackageName = packageName;		
 			transferMasterRow.TaskName = task.Name;
 			transferMasterRow.Description = this.GetStringPropertySafe (task.Description);
 			transferMasterRow.AllMaster = Convert.ToString (task.AllMaster);
@@ -1263,10 +1263,10 @@ namespace Tellavan.DtsDocLib
 				dynamicProperties.SourceIniFileKey = assignment.SourceIniFileKey;
 				// An ID with no matching connection leaves SourceConnectionName empty instead of
 				// failing.
-				DataRow rowConection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, assignment.SourceQueryConnectionID});
+				DataRow rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, assignment.SourceQueryConnectionID});
 				dynamicProperties.SourceConnectionName = string.Empty;
-				if (rowConection!=null)
-					dynamicProperties.SourceConnectionName = (string) rowConection["ConnectionName"];
+				if (rowConnection!=null)
+					dynamicProperties.SourceConnectionName = (string) rowConnection["ConnectionName"];
 				dynamicProperties.SourceQuerySQL = assignment.SourceQuerySQL;
 				dynamicProperties.SourceType = this.DynamicPropertiesTaskSourceType[(int) assignment.SourceType];
 
@@ -1329,10 +1329,10 @@ namespace Tellavan.DtsDocLib
 			executeSQL.ConnectionId = task.ConnectionID;
 			executeSQL.InputGlobalVariableNames = (string) this.GetDTSProperty (task.Properties, "InputGlobalVariableNames");
 			executeSQL.OutputGlobalVariableNames = (string) this.GetDTSProperty (task.Properties, "OutputGlobalVariableNames");
-			DataRow rowConection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.ConnectionID});
+			DataRow rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.ConnectionID});
 			executeSQL.ConnectionName = string.Empty;
-			if (rowConection!=null)
-				executeSQL.ConnectionName = (string) rowConection["ConnectionName"];
+			if (rowConnection!=null)
+				executeSQL.ConnectionName = (string) rowConnection["ConnectionName"];
 			this.dtsDS.ExecuteSQLTask.AddExecuteSQLTaskRow (executeSQL);
 		}
 
@@ -1342,17 +1342,17 @@ namespace Tellavan.DtsDocLib
 			dataDrivenQueryRow.PackageName = packageName;
 			dataDrivenQueryRow.TaskName = this.GetStringPropertySafe (task.Name);
 			dataDrivenQueryRow.Description = this.GetStringPropertySafe (task.Description);
-			DataRow rowConection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.SourceConnectionID});
+			DataRow rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.SourceConnectionID});
 			dataDrivenQueryRow.SourceConnectionName = string.Empty;
-			if (rowConection!=null)
-				dataDrivenQueryRow.SourceConnectionName = (string) rowConection["ConnectionName"];
+			if (rowConnection!=null)
+				dataDrivenQueryRow.SourceConnectionName = (string) rowConnection["ConnectionName"];
 			dataDrivenQueryRow.SourceObjectName = this.GetStringPropertySafe (task.SourceObjectName);
 			dataDrivenQueryRow.SourceSQLStatement = this.GetStringPropertySafe (task.SourceSQLStatement);
-			rowConection=null;
-			rowConection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.DestinationConnectionID});
+			rowConnection=null;
+			rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.DestinationConnectionID});
 			dataDrivenQueryRow.DestinationConnectionName = string.Empty;
-			if (rowConection!=null)
-				dataDrivenQueryRow.DestinationConnectionName = (string) rowConection["ConnectionName"];
+			if (rowConnection!=null)
+				dataDrivenQueryRow.DestinationConnectionName = (string) rowConnection["ConnectionName"];
 			dataDrivenQueryRow.DestinationObjectName = this.GetStringPropertySafe (task.DestinationObjectName);
 			dataDrivenQueryRow.DestinationSQLStatement = this.GetStringPropertySafe (task.DestinationSQLStatement);
 			dataDrivenQueryRow.ExceptionFileName = this.GetStringPropertySafe (task.ExceptionFileName);
@@ -1390,10 +1390,10 @@ namespace Tellavan.DtsDocLib
 				lookupRow.PackageName = packageName;
 				lookupRow.TaskName = this.GetStringPropertySafe (task.Name);
 				lookupRow.LookupName = lk.Name;
-				rowConection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, lk.ConnectionID});
+				rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, lk.ConnectionID});
 				lookupRow.ConnectionName = string.Empty;
-				if (rowConection!=null)
-					lookupRow.ConnectionName = (string) rowConection["ConnectionName"];
+				if (rowConnection!=null)
+					lookupRow.ConnectionName = (string) rowConnection["ConnectionName"];
 				lookupRow.Query= lk.Query;
 				this.dtsDS.Lookup.AddLookupRow (lookupRow);
 			}
@@ -1449,10 +1449,10 @@ namespace Tellavan.DtsDocLib
 			bulkInsertRow.CheckConstraints = task.CheckConstraints;
 			bulkInsertRow.Codepage = task.Codepage;			
 			bulkInsertRow.ConnectionId = task.ConnectionID;
-			DataRow rowConection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.ConnectionID});
+			DataRow rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.ConnectionID});
 			bulkInsertRow.ConnectionName = string.Empty;
-			if (rowConection!=null)
-				bulkInsertRow.ConnectionName = (string) rowConection["ConnectionName"];
+			if (rowConnection!=null)
+				bulkInsertRow.ConnectionName = (string) rowConnection["ConnectionName"];
 			bulkInsertRow.DataFile = this.GetStringPropertySafe (task.DataFile);
 			bulkInsertRow.DataFileType = Convert.ToString (task.DataFileType);
 			bulkInsertRow.DestinationTableName= this.GetStringPropertySafe (task.DestinationTableName);
@@ -1516,15 +1516,15 @@ namespace Tellavan.DtsDocLib
 			dataPumpRow.DestinationObjectName = this.GetStringPropertySafe (task.DestinationObjectName);
 			dataPumpRow.SourceSQLStatement = this.GetStringPropertySafe (task.SourceSQLStatement);
 			dataPumpRow.DestinationSQLStatement = this.GetStringPropertySafe (task.DestinationSQLStatement);
-			DataRow rowConection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.SourceConnectionID});
+			DataRow rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.SourceConnectionID});
 			dataPumpRow.SourceConnectionName = string.Empty;
-			if (rowConection!=null)
-				dataPumpRow.SourceConnectionName = (string) rowConection["ConnectionName"];
-			rowConection=null;
-			rowConection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.DestinationConnectionID});
+			if (rowConnection!=null)
+				dataPumpRow.SourceConnectionName = (string) rowConnection["ConnectionName"];
+			rowConnection=null;
+			rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.DestinationConnectionID});
 			dataPumpRow.DestinationConnectionName = string.Empty;
-			if (rowConection!=null)
-				dataPumpRow.DestinationConnectionName = (string) rowConection["ConnectionName"];
+			if (rowConnection!=null)
+				dataPumpRow.DestinationConnectionName = (string) rowConnection["ConnectionName"];
 
 
 			this.dtsDS.DataPumpTask.AddDataPumpTaskRow (dataPumpRow);
@@ -1551,10 +1551,10 @@ namespace Tellavan.DtsDocLib
 				pumpLookupRow.PackageName = packageName;
 				pumpLookupRow.TaskName = this.GetStringPropertySafe (task.Name);
 				pumpLookupRow.LookupName = lk.Name;
-				rowConection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, lk.ConnectionID});
+				rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, lk.ConnectionID});
 				pumpLookupRow.ConnectionName = string.Empty;
-				if (rowConection!=null)
-					pumpLookupRow.ConnectionName = (string) rowConection["ConnectionName"];
+				if (rowConnection!=null)
+					pumpLookupRow.ConnectionName = (string) rowConnection["ConnectionName"];
 				pumpLookupRow.Query= lk.Query;
 				this.dtsDS.PumpLookup.AddPumpLookupRow (pumpLookupRow);
 			}
@@ -1666,7 +1666,7 @@ namespace Tellavan.DtsDocLib
 		/// <returns></returns>
 		public System.Collections.ArrayList GetDtsPackagesNames()
 		{
-			DTS.PackageSQLServer p1 = null;
+			DTS.PackageSQLServer packageSQLServer = null;
 			System.Collections.ArrayList arr= new System.Collections.ArrayList();
 
 			if (this.dtsParams.IsFileBased)
@@ -1690,10 +1690,10 @@ namespace Tellavan.DtsDocLib
 			else
 			{
 				if (this.dtsParams.UseWindowsAuthentication)
-					p1 = this.dts.GetPackageSQLServer (this.dtsParams.Server, this.dtsParams.User, this.dtsParams.Password, DTSSQLServerStorageFlags.DTSSQLStgFlag_UseTrustedConnection);
+					packageSQLServer = this.dts.GetPackageSQLServer (this.dtsParams.Server, this.dtsParams.User, this.dtsParams.Password, DTSSQLServerStorageFlags.DTSSQLStgFlag_UseTrustedConnection);
 				else
-					p1 = this.dts.GetPackageSQLServer (this.dtsParams.Server, this.dtsParams.User, this.dtsParams.Password, 0);
-				DTS.PackageInfos packageInfos = p1.EnumPackageInfos (string.Empty, false, string.Empty);
+					packageSQLServer = this.dts.GetPackageSQLServer (this.dtsParams.Server, this.dtsParams.User, this.dtsParams.Password, 0);
+				DTS.PackageInfos packageInfos = packageSQLServer.EnumPackageInfos (string.Empty, false, string.Empty);
 				
 				foreach (DTS.PackageInfo info in packageInfos)
 				{
@@ -1710,7 +1710,7 @@ namespace Tellavan.DtsDocLib
 			if (arr.Count == 0)
 				arr.Add (DtsManager.STR_NO_PACKAGESAVAILABLE_INDTSMANAGER);
 
-			p1 = null;
+			packageSQLServer = null;
 			return arr;
 		}
 
@@ -1747,12 +1747,12 @@ namespace Tellavan.DtsDocLib
 			}
 			else
 			{
-				DTS.PackageSQLServer p1= null;
+				DTS.PackageSQLServer packageSQLServer= null;
 				if (this.dtsParams.UseWindowsAuthentication)
-					p1 = this.dts.GetPackageSQLServer (this.dtsParams.Server, this.dtsParams.User, this.dtsParams.Password, DTSSQLServerStorageFlags.DTSSQLStgFlag_UseTrustedConnection);
+					packageSQLServer = this.dts.GetPackageSQLServer (this.dtsParams.Server, this.dtsParams.User, this.dtsParams.Password, DTSSQLServerStorageFlags.DTSSQLStgFlag_UseTrustedConnection);
 				else
-					p1 = this.dts.GetPackageSQLServer (this.dtsParams.Server, this.dtsParams.User, this.dtsParams.Password, 0);
-				DTS.PackageInfos packageInfos = p1.EnumPackageInfos (string.Empty, true, string.Empty);
+					packageSQLServer = this.dts.GetPackageSQLServer (this.dtsParams.Server, this.dtsParams.User, this.dtsParams.Password, 0);
+				DTS.PackageInfos packageInfos = packageSQLServer.EnumPackageInfos (string.Empty, true, string.Empty);
 				foreach (DTS.PackageInfo info in packageInfos)
 				{
 					// On the server side the newest entry is chosen by CreationDate, and only
