@@ -73,7 +73,6 @@ namespace Tellavan.DtsDoc_Gui
 		private System.Windows.Forms.Button btnOutputBack;
 		private System.Windows.Forms.Button btnGenerate;
 		private System.Windows.Forms.Label label6;
-		private string commandLine = string.Empty;
 		private System.Windows.Forms.ListView lstPackages;
 		private bool initializingForm = false;
 		private System.Windows.Forms.ImageList imageList1;
@@ -1320,9 +1319,8 @@ namespace Tellavan.DtsDoc_Gui
 			lstPackages.SuspendLayout();
 			try
 			{
-				ArrayList names = new ArrayList();
 				DtsManager dm = new DtsManager(dtsDocParams);
-				names = dm.GetDtsPackagesNames();
+				ArrayList names = dm.GetDtsPackagesNames();
 				// An empty source comes back as the library's one placeholder message, not a package.
 				if (names.Count == 1 && (string)names[0] == DtsManager.STR_NO_PACKAGESAVAILABLE_INDTSMANAGER)
 					names.Clear();
@@ -1752,9 +1750,6 @@ namespace Tellavan.DtsDoc_Gui
 		/// </summary>
 		private void InitGeneration()
 		{
-			// commandLine is never assigned anything except string.Empty in this class, so args is
-			// a single empty element and is not used further.
-			string[] args = commandLine.Split(' ');
 			DtsManager dtsManager = null;
 			try 
 			{

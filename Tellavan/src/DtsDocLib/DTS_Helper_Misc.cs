@@ -57,14 +57,12 @@ namespace Tellavan.DtsDocLib
 		/// </summary>
 		public void BuildTree()
 		{
-			string pDescription = string.Empty;
 			string pServer = string.Empty;
 
 			// First in the tree has no called package
 			foreach(Task t in seedPackage.Tasks)
 				if (t.CustomTaskID == "DTSExecutePackageTask")
 				{
-					pDescription = t.Description;
 					pServer = ((ExecutePackageTask)t.CustomTask).ServerName;
 				}
 			root = new TaskNode(seedPackage.Name,string.Empty,pServer,null);
@@ -569,11 +567,10 @@ namespace Tellavan.DtsDocLib
 						if(SQLAllocHandle(SQL_HANDLE_DBC, HandleEnv, out HandleConn) == SQL_SUCCESS)
 						{
 							//default to using Windows credientials
-							int ret = 0;
 							// Integrated security is set on the connection handle before the
 							// browse call. The return value is not checked.
 							if (useWindowsAuthentication)
-									ret = SQLSetConnectAttr(HandleConn,SQL_INTEGRATED_SECURITY,(IntPtr)SQL_IS_ON,0);
+									SQLSetConnectAttr(HandleConn,SQL_INTEGRATED_SECURITY,(IntPtr)SQL_IS_ON,0);
 							
 							// Call ODBC
 							if (SQL_NEED_DATA == SQLBrowseConnect(HandleConn, inConnection, stringLength1, outConnection, DEFAULT_RESULT_SIZE, out stringLength2))

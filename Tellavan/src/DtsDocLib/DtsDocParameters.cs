@@ -470,7 +470,6 @@ namespace Tellavan.DtsDocLib
 		{
 			string configFile = GetConfigFile();
 			XmlSerializer serializer = new XmlSerializer(typeof (DtsDocParameters));
-			StringWriter sw = new StringWriter();
 			FileStream fs = new FileStream(configFile, FileMode.Create);
 			string plainPassword = password;
 			if (!SavePassword) Password = string.Empty;
@@ -495,7 +494,6 @@ namespace Tellavan.DtsDocLib
 
 		private static string Encrypt(string text2Encrypt)
 		{
-			string m_text2Encrypt = text2Encrypt;
 			byte[] encrypted;
 			byte[] toEncrypt;
 			UTF8Encoding textConverter = new UTF8Encoding();
@@ -512,7 +510,7 @@ namespace Tellavan.DtsDocLib
 			CryptoStream csEncrypt               = new CryptoStream(msEncrypt, encryptor, CryptoStreamMode.Write);
 
 			//Convert the text to an array of bytes.
-			toEncrypt                           = textConverter.GetBytes(m_text2Encrypt);
+			toEncrypt                           = textConverter.GetBytes(text2Encrypt);
 
 			//Write all data to the crypto stream and flush it.
 			csEncrypt.Write(toEncrypt, 0, toEncrypt.Length);

@@ -389,29 +389,28 @@ namespace Tellavan.DtsDocLib
 				// Children are read by position, so the order of child elements in an
 				// ActiveScriptTask element must stay as the schema writes them. Any value other
 				// than VBScript is highlighted as JavaScript.
-				if (((XmlElement)nodes[x]).ChildNodes[5].InnerText == "VBScript")
+				if (nodes[x].ChildNodes[5].InnerText == "VBScript")
 					sl= SyntaxHighlighterLanguages.VBS;
 				else
 					sl= SyntaxHighlighterLanguages.JS;
 
 				((XmlElement) nodes[x]).SetAttribute ("disable-output-escaping", "yes");
-				((XmlElement) nodes[x]).ChildNodes[4].InnerXml = this.HighlightNode (((XmlElement) nodes[x]).ChildNodes[4].InnerXml, sl);			
+				nodes[x].ChildNodes[4].InnerXml = this.HighlightNode (nodes[x].ChildNodes[4].InnerXml, sl);			
 			}
-			nodes=null;
 			nodes = xmlDoc.SelectNodes ("dtsdoc/Package/Task/DataPumpTask/PumpTransformation");
 			for (int x=0; x < nodes.Count; x++)
 			{
 				// Only transformations with at least nine child elements are highlighted. Rows
 				// without the script children are left untouched.
-				if (((XmlElement)nodes[x]).ChildNodes.Count > 8)
+				if (nodes[x].ChildNodes.Count > 8)
 				{
-					if (((XmlElement)nodes[x]).ChildNodes[7].InnerText == "VBScript")
+					if (nodes[x].ChildNodes[7].InnerText == "VBScript")
 						sl= SyntaxHighlighterLanguages.VBS;
 					else
 						sl= SyntaxHighlighterLanguages.JS;
 
 					((XmlElement) nodes[x]).SetAttribute ("disable-output-escaping", "yes");
-					((XmlElement) nodes[x]).ChildNodes[8].InnerXml = this.HighlightNode (((XmlElement) nodes[x]).ChildNodes[8].InnerXml, sl);
+					nodes[x].ChildNodes[8].InnerXml = this.HighlightNode (nodes[x].ChildNodes[8].InnerXml, sl);
 				}
 			}
 		}
@@ -1348,7 +1347,6 @@ namespace Tellavan.DtsDocLib
 				dataDrivenQueryRow.SourceConnectionName = (string) rowConnection["ConnectionName"];
 			dataDrivenQueryRow.SourceObjectName = this.GetStringPropertySafe (task.SourceObjectName);
 			dataDrivenQueryRow.SourceSQLStatement = this.GetStringPropertySafe (task.SourceSQLStatement);
-			rowConnection=null;
 			rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.DestinationConnectionID});
 			dataDrivenQueryRow.DestinationConnectionName = string.Empty;
 			if (rowConnection!=null)
@@ -1520,7 +1518,6 @@ namespace Tellavan.DtsDocLib
 			dataPumpRow.SourceConnectionName = string.Empty;
 			if (rowConnection!=null)
 				dataPumpRow.SourceConnectionName = (string) rowConnection["ConnectionName"];
-			rowConnection=null;
 			rowConnection= this.dtsDS.Connection.Rows.Find (new object[] {packageName, task.DestinationConnectionID});
 			dataPumpRow.DestinationConnectionName = string.Empty;
 			if (rowConnection!=null)
@@ -1578,14 +1575,14 @@ namespace Tellavan.DtsDocLib
 			// stored as empty.
 			dataPumpRow.DataMovement_FirstRow = this.GetStringPropertySafe (Convert.ToString (task.FirstRow));
 			dataPumpRow.DataMovement_LastRow = this.GetStringPropertySafe (Convert.ToString (task.LastRow));
-			dataPumpRow.SQLServer_UseFastLoad = (bool)task.UseFastLoad;
+			dataPumpRow.SQLServer_UseFastLoad = task.UseFastLoad;
 			DTSFastLoadOptions fastLoadOption= task.FastLoadOptions;
 			// Each fast-load option is tested as a bit flag, so any combination of the three can
 			// be set at once.
 			dataPumpRow.SQLServer_CheckConstraints= (fastLoadOption & DTSFastLoadOptions.DTSFastLoad_CheckConstraints) == DTSFastLoadOptions.DTSFastLoad_CheckConstraints;
 			dataPumpRow.SQLServer_KeepNulls= (fastLoadOption & DTSFastLoadOptions.DTSFastLoad_KeepNulls) == DTSFastLoadOptions.DTSFastLoad_KeepNulls;
 			dataPumpRow.SQLServer_TableLock= (fastLoadOption & DTSFastLoadOptions.DTSFastLoad_TableLock) == DTSFastLoadOptions.DTSFastLoad_TableLock;
-			dataPumpRow.SQLServer_EnableIdentityInserts = (bool)task.AllowIdentityInserts;
+			dataPumpRow.SQLServer_EnableIdentityInserts = task.AllowIdentityInserts;
 			dataPumpRow.SQLServer_InsertBatchSize= task.InsertCommitSize;			
 
 		}		
@@ -1672,7 +1669,7 @@ namespace Tellavan.DtsDocLib
 			if (this.dtsParams.IsFileBased)
 			{	
 				DTS.Package2Class package= new DTS.Package2Class();
-				DTS.SavedPackages names = (DTS.SavedPackages) package.GetSavedPackageInfos(this.dtsParams.Path2Package);
+				DTS.SavedPackages names = package.GetSavedPackageInfos(this.dtsParams.Path2Package);
 
 				foreach (DTS.SavedPackageInfo info in names)
 				{
@@ -1710,7 +1707,6 @@ namespace Tellavan.DtsDocLib
 			if (arr.Count == 0)
 				arr.Add (DtsManager.STR_NO_PACKAGESAVAILABLE_INDTSMANAGER);
 
-			packageSQLServer = null;
 			return arr;
 		}
 
@@ -1729,7 +1725,7 @@ namespace Tellavan.DtsDocLib
 			if (this.dtsParams.IsFileBased)
 			{
 				DTS.Package2Class package= new DTS.Package2Class();
-				DTS.SavedPackages names = (DTS.SavedPackages) package.GetSavedPackageInfos(this.dtsParams.Path2Package);
+				DTS.SavedPackages names = package.GetSavedPackageInfos(this.dtsParams.Path2Package);
 				foreach (DTS.SavedPackageInfo info in names)
 				{
 					// A storage file can hold several versions under one name. The one with the
