@@ -859,12 +859,12 @@ namespace Tellavan.DtsDocLib
 		/// <summary>
 		/// Null becomes an empty string, so the string columns always receive a value.
 		/// </summary>
-		private string GetStringPropertySafe(string propertyName)
+		private string GetStringPropertySafe(string propertyValue)
 		{
-			if (propertyName == null)
+			if (propertyValue == null)
 				return string.Empty;
 			else
-				return propertyName;
+				return propertyValue;
 		}
 
 		/// <summary>
